@@ -1,0 +1,59 @@
+using UnityEngine;
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+/// <summary>
+/// Daily missions menu: rewards are paid and then the scene reloads to refresh its state.
+/// </summary>
+[System.Serializable]
+public class misionesDiarias : MonoBehaviour
+{
+	public AudioClip sonidoDinero;
+
+	public virtual void Start()
+	{
+		analyticsManager.saveScreen("menu_daily");
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Resetting misionesDiariasSeteado before the reload makes the missions get set up again.
+	/// </summary>
+	public virtual void cobrarMaletin(int cantidad)
+	{
+		UnityEngine.PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
+		if ((UnityEngine.PlayerPrefs.GetString("fxSound") == "SI"))
+		{
+			base.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.sonidoDinero, 1f);
+		}
+		UnityEngine.PlayerPrefs.SetInt("dinero", (UnityEngine.PlayerPrefs.GetInt("dinero") + cantidad));
+		UnityEngine.Application.LoadLevel("misionesDiarias");
+	}
+
+	public virtual void cobrarArma(string arma)
+	{
+		UnityEngine.PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
+		if ((UnityEngine.PlayerPrefs.GetString("fxSound") == "SI"))
+		{
+			base.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.sonidoDinero, 1f);
+		}
+		string _nombrePlayerPrefsComprobador = null;
+		_nombrePlayerPrefsComprobador = arma + "_comprada";
+		// Marks the weapon as owned under arma + "_comprada" with value 10.
+		UnityEngine.PlayerPrefs.SetInt(_nombrePlayerPrefsComprobador, 10);
+		UnityEngine.Application.LoadLevel("misionesDiarias");
+	}
+
+	public virtual void jugarMisionDiaria(int numeroMision)
+	{
+		string _nivelStringEscena = null;
+		// The mission number maps straight to the scene name, e.g. 3 loads "LEVEL_day3".
+		_nivelStringEscena = "LEVEL_day" + numeroMision.ToString();
+		UnityEngine.Application.LoadLevel(_nivelStringEscena);
+	}
+}

@@ -484,6 +484,7 @@ public float areaHeight;
 			if (botonDispHabilitado == true) {
 				StartCoroutine( efectoDisparoPatea() );
 				destellador.destellar = true;
+				disparadorJugador.dispararSniper = true;
 				vidasYpuntos.tiempoHastaPerder -= tiempoQpierdeJugadorDisparo;
 				ruidoHastaEscapar -= 10;
 				manejadorSonidosCamara.huboDisparo = true;

@@ -32,7 +32,7 @@ public virtual void Update () {
 	
 // While aiming, the weapon moves on a circle of radius 0.07 units. The phase wraps at 100 to stay
 // small; because 100 is not a multiple of 2π, the reset causes a small jump.
-if(BOTONERACAMARA.estoyApuntando == true && vidasYpuntos.perdioNivel == false) {
+if(JUGADORmanager.estoyApuntando == true && vidasYpuntos.perdioNivel == false) {
 	efectoSway += velocidadSway * Time.deltaTime;
 	if(efectoSway >= 100) efectoSway = 0;
         transform.localPosition = new Vector3(amplitudSway * Mathf.Cos (efectoSway), amplitudSway * Mathf.Sin (efectoSway), amplitudSway * Mathf.Cos (efectoSway));

@@ -47,7 +47,7 @@ public class bala : MonoBehaviour
 		avanzar = true;
 		unaVez = true;
 		if (soyBalaSlow == true)
-			BOTONERACAMARA.ocultarBotonera = true;
+			JUGADORmanager.ocultarBotonera = true;
 	}
 	
 	// Update is called once per frame
@@ -99,7 +99,7 @@ public class bala : MonoBehaviour
 			yield return new WaitForSeconds(Convert.ToSingle(segundos));
 			// Restoring the time scale and the camera buttons here ends the slow-motion shot.
 			Time.timeScale = 1;
-			BOTONERACAMARA.ocultarBotonera = false;
+			JUGADORmanager.ocultarBotonera = false;
 			manejadorCiervo.huboDisparoSlow = false;
 			manejadorCiervoOrejon.huboDisparoSlow1 = false;
 			manejadorJabali.huboDisparoSlow2 = false;

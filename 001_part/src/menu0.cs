@@ -78,6 +78,7 @@ public class menu0 : UnityEngine.MonoBehaviour {
 		UnityEngine.GUILayout.EndArea();
 	}
 	public virtual void Start() {
+		BxLib.BxAds.BxAds.GetInstance().SetListener(new pritezoAdListener());
 		analyticsManager.saveScreen("Loading");
 		menu0.barraTotal = 14f;
 		this.StartCoroutine(this.FadeInTitulo());

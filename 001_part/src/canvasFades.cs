@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Lives on the object named "Canvas"; plays the bite sound of an attacking animal once.
+/// </summary>
+[System.Serializable]
+public class canvasFades : MonoBehaviour {
+	public AudioClip sonidoMuerde;
+	[System.NonSerialized]
+	public static bool isMuerdeSoundPlayed;
+
+	public virtual void MakeMuerdeSound() {
+		isMuerdeSoundPlayed = true;
+		GetComponent<AudioSource>().PlayOneShot(sonidoMuerde, 1);
+	}
+}

@@ -48,7 +48,8 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, isPrefab, keepOnLoad;
+		internal bool selfActive = true, isPrefab, keepOnLoad;
+		public bool activeSelf { get { return selfActive; } }
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; private set; }
@@ -68,17 +69,17 @@ namespace UnityEngine
 
 		public bool activeInHierarchy
 		{
-			get { return !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value)
 		{
-			activeSelf = value;
+			selfActive = value;
 			if (value) Scene.Awaken(this);
 		}
 		public void SetActiveRecursively(bool state)
 		{
-			activeSelf = state;
+			selfActive = state;
 			foreach (Transform child in transform.children) child.gameObject.SetActiveRecursively(state);
 			if (state) Scene.Awaken(this);
 		}
@@ -348,7 +349,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map, string name)
 		{
-			GameObject copy = new GameObject(name, false) { tag = source.tag, layer = source.layer, activeSelf = source.activeSelf };
+			GameObject copy = new GameObject(name, false) { tag = source.tag, layer = source.layer, selfActive = source.selfActive };
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			copy.transform.parent = parent;

@@ -66,6 +66,7 @@ namespace UnityEngine
 			go.Attach(c);
 			foreach (FieldInfo f in Scene.SerializedFields(type))
 			{
+				if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, ""); // the serializer never leaves a string null
 				if (f.GetValue(c) != null || !typeof(Object).IsAssignableFrom(f.FieldType)) continue;
 				if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name, go.isPrefab));
 				else if (typeof(Component).IsAssignableFrom(f.FieldType))

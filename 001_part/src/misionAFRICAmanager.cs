@@ -159,9 +159,9 @@ public class misionAFRICAmanager : MonoBehaviour
 	public virtual void decidoSiHabilitado()
 	{
 		System.DateTime _horaActual = System.DateTime.Now;
-		// A missing key yields an empty string, which Convert.ToDateTime turns into
+		// A missing key yields null, which Convert.ToDateTime turns into
 		// DateTime.MinValue, so the region reads as locked.
-		System.DateTime _horaGuardada = System.Convert.ToDateTime(UnityEngine.PlayerPrefs.GetString(this.nombreRef + "ProxDesHabilitacion"));
+		System.DateTime _horaGuardada = System.Convert.ToDateTime(UnityEngine.PlayerPrefs.GetString(this.nombreRef + "ProxDesHabilitacion", null));
 		System.TimeSpan _diferencia = _horaGuardada.Subtract(_horaActual);
 		// A stored value of 1 under nombreRef forces the locked state whatever the deadline.
 		if ((UnityEngine.PlayerPrefs.GetInt(this.nombreRef) == 1))

@@ -49,7 +49,7 @@ static class Program
 			case "call":
 				{
 					string[] p = w[1].Split('.');
-					object target = Obj(p[0]).GetComponent(Type(p[1])) ?? throw new Exception("no " + p[1] + " on " + p[0]);
+					object target = Target(p[0], p[1]);
 					MethodInfo m = target.GetType().GetMethods(Any | BindingFlags.Instance).FirstOrDefault(x => x.Name == p[2]) ?? throw new Exception("unknown method " + p[2]);
 					var ps = m.GetParameters();
 					object result = m.Invoke(target, ps.Length == 0 ? null : new[] { Convert(rest(2), ps[0].ParameterType) });
@@ -78,13 +78,17 @@ static class Program
 		assemblies.SelectMany(a => a.GetTypes()).Where(t => t.Name == name).OrderBy(t => t.IsNested).FirstOrDefault()
 		?? throw new Exception("unknown type " + name);
 
+	/// <summary>The object itself for GameObject, else its component of that type.</summary>
+	static object Target(string name, string type) =>
+		type == "GameObject" ? Obj(name) : (object)Obj(name).GetComponent(Type(type)) ?? throw new Exception("no " + type + " on " + name);
+
 	/// <summary>NAME.TYPE.MEMBER on a component, or TYPE.MEMBER: a static, or on the type's GetInstance().</summary>
 	static (object, MemberInfo) Member(string path)
 	{
 		string[] p = path.Split('.');
 		object target;
 		Type type;
-		if (p.Length == 3) { target = Obj(p[0]).GetComponent(Type(p[1])) ?? throw new Exception("no " + p[1] + " on " + p[0]); type = target.GetType(); }
+		if (p.Length == 3) { target = Target(p[0], p[1]); type = target.GetType(); }
 		else
 		{
 			type = Type(p[0]);

@@ -145,7 +145,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Immediate-mode GUI: labels are kept for the host, a button is true when the frame's click falls inside it.</summary>
+	/// <summary>Immediate-mode GUI: labels and button captions are kept for the host, a button is true when the frame's click falls inside it.</summary>
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
@@ -162,6 +162,7 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image) { }
 		public static bool Button(Rect position, string text)
 		{
+			if (!string.IsNullOrEmpty(text)) labels.Add(text);
 			if (click == null) return false;
 			Vector2 o = Offset;
 			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(position.x + o.x, position.y + o.y, 0));

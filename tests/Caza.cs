@@ -185,6 +185,10 @@ public class Caza
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(vidasYpuntos.cartelSalir);
 		Assert.Contains("Exit level ?", Host.Labels);
+		vidasYpuntos.cantPresasAtrapadas = 1;
+		Segundos(3);
+		Assert.False(vidasYpuntos.ganoNivel);
+		vidasYpuntos.cantPresasAtrapadas = 0;
 		Host.PressKey(KeyCode.Escape);
 		Frames(1);
 		Assert.Equal(1f, Time.timeScale);

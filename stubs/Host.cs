@@ -57,14 +57,15 @@ namespace UnityEngine
 		public static GameObject NewPrefab(string name) { return new GameObject(name, true); }
 
 		/// <summary>
-		/// Adds a component as a scene would: each empty reference field gets a new object named after
-		/// the field, holding the component the field's type needs (an asset for clips, textures, skins).
+		/// Adds a component as a scene would: each empty reference field of a game class gets a new
+		/// object named after the field, holding the component the field's type needs (an asset for
+		/// clips, textures, skins, materials); its strings start empty, never null.
 		/// </summary>
 		public static Component Add(GameObject go, Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			go.Attach(c);
-			foreach (FieldInfo f in Scene.SerializedFields(type))
+			foreach (FieldInfo f in Scene.SerializedFields(type).Where(f => type.Assembly != typeof(Host).Assembly))
 			{
 				if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, ""); // the serializer never leaves a string null
 				if (f.GetValue(c) != null || !typeof(Object).IsAssignableFrom(f.FieldType)) continue;
@@ -84,7 +85,6 @@ namespace UnityEngine
 		/// <summary>Any object by name, prefabs and inactive ones too (the newest first).</summary>
 		public static GameObject Get(string name) { return Scene.objects.LastOrDefault(g => g.name == name && !g.destroyed); }
 		public static IEnumerable<GameObject> Objects { get { return Scene.objects.Where(g => !g.destroyed).ToArray(); } }
-		public static bool IsPrefab(GameObject go) { return go.isPrefab; }
 
 		public static IReadOnlyList<string> Labels { get { return GUI.labels; } }
 		public static IReadOnlyList<string> LoadedLevels { get { return Application.loadedLevels; } }

@@ -54,8 +54,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, false) { }
 		internal GameObject(string name, bool prefab)
 		{
 			this.name = name;
@@ -96,12 +94,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 
-		public void SendMessage(string methodName, object value)
-		{
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) Scene.Send(c, methodName, value);
-		}
-
 		/// <summary>An active scene object with this name, or null.</summary>
 		public static GameObject Find(string name)
 		{
@@ -114,7 +106,6 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
@@ -182,8 +173,8 @@ namespace UnityEngine
 	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal object waiting;
+		internal IEnumerator routine;
+		internal double until;
 		internal long resumedFrame;
 		internal bool done;
 	}
@@ -193,8 +184,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-
-	internal sealed class WaitUntilTime { internal double time; }
 
 	/// <summary>The loaded scene and the engine's frame loop.</summary>
 	internal static class Scene
@@ -232,11 +221,7 @@ namespace UnityEngine
 		{
 			MethodInfo m = Method(c.GetType(), name);
 			if (m == null) return;
-			try
-			{
-				object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg });
-				if (result is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e);
-			}
+			try { m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
 			catch (TargetInvocationException ex)
 			{
 				string text = c.GetType().Name + "." + name + ": " + ex.InnerException;
@@ -255,35 +240,25 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner };
-			co.stack.Push(routine);
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
 		}
 
+		/// <summary>Runs to the next yield: null waits a frame, WaitForSeconds waits scaled time.</summary>
 		static void Step(Coroutine co)
 		{
 			co.resumedFrame = frame;
-			co.waiting = null;
-			while (co.stack.Count > 0)
+			co.until = 0;
+			try { co.done = !co.routine.MoveNext(); }
+			catch (Exception ex)
 			{
-				bool more;
-				try { more = co.stack.Peek().MoveNext(); }
-				catch (Exception ex)
-				{
-					errors.Add(co.owner.GetType().Name + " coroutine: " + ex);
-					Console.Error.WriteLine("Exception in " + co.owner.GetType().Name + " coroutine: " + ex);
-					co.done = true; return;
-				}
-				if (!more) { co.stack.Pop(); continue; }
-				object y = co.stack.Peek().Current;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				if (y is WaitForSeconds w) y = new WaitUntilTime { time = Time.exactTime + w.seconds };
-				co.waiting = y;
-				return;
+				errors.Add(co.owner.GetType().Name + " coroutine: " + ex);
+				Console.Error.WriteLine("Exception in " + co.owner.GetType().Name + " coroutine: " + ex);
+				co.done = true;
 			}
-			co.done = true;
+			if (!co.done && co.routine.Current is WaitForSeconds w) co.until = Time.exactTime + w.seconds;
 		}
 
 		internal static void RunCoroutines()
@@ -293,8 +268,7 @@ namespace UnityEngine
 				if (co.done) continue;
 				if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
 				if (co.resumedFrame == frame) continue;
-				if (co.waiting is WaitUntilTime t && Time.exactTime < t.time - 1e-9) continue;
-				if (co.waiting is Coroutine other && !other.done) continue;
+				if (Time.exactTime < co.until - 1e-9) continue;
 				Step(co);
 			}
 			coroutines.RemoveAll(c => c.done);

@@ -27,10 +27,9 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
@@ -41,7 +40,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return down.Contains(name.ToLowerInvariant()); }
 	}
 
-	public enum SystemLanguage { Unknown, English, Spanish, German, French, Italian, Portuguese, Russian, Chinese, Japanese }
+	public enum SystemLanguage { English, Spanish, German, French, Italian, Portuguese, Russian }
 
 	public static class Application
 	{

@@ -151,28 +151,21 @@ public class Caza
 	[Fact]
 	public void Job4_Perder_SalirOReintentar()
 	{
-		Comenzar();
-		PlayerPrefs.SetString("area", "CANADA");
-		PlayerPrefs.SetInt("nivel", 3);
-		Frames(1);
-		vidasYpuntos.perdioNivel = true;
-		Segundos(1.5f);
-		Assert.Contains("Hunt lost:", Host.Labels);
-		Assert.Contains("Reward: $ 0", Host.Labels);
-		Assert.Contains("Total: $ 0", Host.Labels);
-		Host.Click(800, 590);
-		Segundos(1);
-		Assert.Equal("menuMuestraPresa", Nivel);
-
-		Comenzar();
-		PlayerPrefs.SetString("area", "CANADA");
-		PlayerPrefs.SetInt("nivel", 3);
-		Frames(1);
-		vidasYpuntos.perdioNivel = true;
-		Segundos(1.5f);
-		Host.Click(300, 590);
-		Segundos(1);
-		Assert.Equal("CANADA3", Nivel);
+		foreach (var (x, escena) in new[] { (800f, "menuMuestraPresa"), (300f, "CANADA3") })
+		{
+			Comenzar();
+			PlayerPrefs.SetString("area", "CANADA");
+			PlayerPrefs.SetInt("nivel", 3);
+			Frames(1);
+			vidasYpuntos.perdioNivel = true;
+			Segundos(1.5f);
+			Assert.Contains("Hunt lost:", Host.Labels);
+			Assert.Contains("Reward: $ 0", Host.Labels);
+			Assert.Contains("Total: $ 0", Host.Labels);
+			Host.Click(x, 590);
+			Segundos(1);
+			Assert.Equal(escena, Nivel);
+		}
 	}
 
 	[Fact]

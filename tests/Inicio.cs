@@ -391,7 +391,7 @@ public class Inicio
 		m.panelRewardVideo.GetComponent<panelRewardVideo>().videoXdinero();
 		Frames(1);
 		Assert.Equal(50, PlayerPrefs.GetInt("dinero"));
-		Assert.False(PlayerPrefs.HasKey("tipoDeReward"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("tipoDeReward", -1));
 		Assert.True(m.panelCobroDinero.activeSelf);
 		Assert.False(m.panelRewardVideo.activeSelf);
 		SinErrores();

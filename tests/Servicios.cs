@@ -375,10 +375,10 @@ public class Servicios
 		Assert.True(b.bloqueadorBotonCofre.activeSelf);
 		Assert.True(b.textoRegre.activeSelf);
 		Assert.StartsWith("3:59:", b.regresivaTiempo.text);
-		var m = Cofre("cofreMinutos", 0, true);
+		var m = Cofre("cofreMinutos", 30, true);
 		m.seteoProximoObjeto();
 		Frames(1);
-		Assert.False(m.bloqueadorBotonCofre.activeSelf);
+		Assert.StartsWith("0:29:", m.regresivaTiempo.text);
 		PlayerPrefs.SetString("otroProxHabilitacion", "x");
 		b.borrarTiempos();
 		Frames(1);

@@ -183,6 +183,8 @@ public class Animales
 		Assert.Equal("MURIO", w.estado);
 		Assert.Contains("muere", w.anim.triggers);
 		Assert.Equal(1, vidasYpuntos.cantPresasAtrapadas);
+		Segundos(3);
+		Assert.Equal("MURIO", w.estado);
 	}
 
 	[Fact]

@@ -426,8 +426,8 @@ public class wolfManager2 : MonoBehaviour
 	    	}
 	    	
 	    	// This resets to ESPERA even if the wolf started attacking during the wait, which
-	    	// sends it back to patrolling.
-	    	if (estado != "ESCAPA")
+	    	// sends it back to patrolling; a dead wolf stays dead.
+	    	if (estado != "ESCAPA" && estado != "MURIO")
 	    	{
 	    		 estado = "ESPERA";
 				 subEstado = "CAMINA";

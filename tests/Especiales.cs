@@ -223,11 +223,13 @@ public class Especiales
 	public void Job10_GanoNivel_Cobra_Tope_Escape()
 	{
 		Nuevo();
+		PlayerPrefs.SetInt("energia", 15);
+		Infernal().liberarUnCofreDebug();
+		Frames(1);
+		Assert.False(O("bloqueadorBoton").activeSelf);
 		PlayerPrefs.SetInt("infLevel", 3);
 		PlayerPrefs.SetString("ganeNivelINFERNAL", "SI");
-		PlayerPrefs.SetString("eventoInfernalSeteado", "SI");
-		PlayerPrefs.SetString("eventoInfernalProxHabilitacion", Convert.ToString(DateTime.Now.AddHours(-1)));
-		PlayerPrefs.SetInt("energia", 15);
+		Host.Reset();
 		var m = Infernal();
 		Assert.Equal(4, PlayerPrefs.GetInt("infLevel"));
 		Assert.True(m.panelPremio.activeSelf);

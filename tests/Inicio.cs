@@ -347,7 +347,8 @@ public class Inicio
 	public void Job6_Tienda_Paneles_YCompraRealizada()
 	{
 		Nuevo();
-		PlayerPrefs.SetString("FechaUltimoAcceso", System.Convert.ToString(System.DateTime.Now));
+		Tienda();
+		Host.Reset();
 		var s = Tienda();
 		s.mostrarSTORE();
 		Frames(1);

@@ -82,7 +82,6 @@ namespace UnityEngine
 			if (state) Scene.Awaken(this);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);

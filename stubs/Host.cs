@@ -65,20 +65,25 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			go.Attach(c);
-			foreach (FieldInfo f in Scene.SerializedFields(type).Where(f => type.Assembly != typeof(Host).Assembly))
+			if (type.Assembly != typeof(Host).Assembly) Fill(c, go.isPrefab);
+			Scene.Awaken(go);
+			return c;
+		}
+
+		static void Fill(Component c, bool prefab)
+		{
+			foreach (FieldInfo f in Scene.SerializedFields(c.GetType()))
 			{
 				if (f.FieldType == typeof(string) && f.GetValue(c) == null) f.SetValue(c, ""); // the serializer never leaves a string null
 				if (f.GetValue(c) != null || !typeof(Object).IsAssignableFrom(f.FieldType)) continue;
-				if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name, go.isPrefab));
+				if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name, prefab));
 				else if (typeof(Component).IsAssignableFrom(f.FieldType))
 				{
-					GameObject holder = new GameObject(f.Name, go.isPrefab);
+					GameObject holder = new GameObject(f.Name, prefab);
 					f.SetValue(c, f.FieldType == typeof(Transform) ? holder.transform : holder.AddComponent(f.FieldType));
 				}
 				else { Object asset = (Object)Activator.CreateInstance(f.FieldType); asset.name = f.Name; f.SetValue(c, asset); }
 			}
-			Scene.Awaken(go);
-			return c;
 		}
 		public static T Add<T>(GameObject go) where T : Component { return (T)Add(go, typeof(T)); }
 

@@ -29,7 +29,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Scene.Copy(source, null);
+			GameObject copy = Scene.Copy(source);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			Scene.Awaken(copy);
@@ -198,9 +198,9 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Live { get { return objects.Where(g => !g.destroyed && !g.isPrefab).ToArray(); } }
 
-		internal static IEnumerable<MonoBehaviour> Behaviours(bool activeOnly = true)
+		internal static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return Live.Where(g => !activeOnly || g.activeInHierarchy).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().ToArray();
+			return Live.Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().ToArray();
 		}
 
 		static MethodInfo Method(Type type, string name)
@@ -221,12 +221,13 @@ namespace UnityEngine
 			MethodInfo m = Method(c.GetType(), name);
 			if (m == null) return;
 			try { m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-			catch (TargetInvocationException ex)
-			{
-				string text = c.GetType().Name + "." + name + ": " + ex.InnerException;
-				errors.Add(text);
-				Console.Error.WriteLine("Exception in " + text);
-			}
+			catch (TargetInvocationException ex) { LogError(c.GetType().Name + "." + name + ": " + ex.InnerException); }
+		}
+
+		static void LogError(string text)
+		{
+			errors.Add(text);
+			Console.Error.WriteLine("Exception in " + text);
 		}
 
 		internal static void Awaken(GameObject go)
@@ -251,12 +252,7 @@ namespace UnityEngine
 			co.resumedFrame = frame;
 			co.until = 0;
 			try { co.done = !co.routine.MoveNext(); }
-			catch (Exception ex)
-			{
-				errors.Add(co.owner.GetType().Name + " coroutine: " + ex);
-				Console.Error.WriteLine("Exception in " + co.owner.GetType().Name + " coroutine: " + ex);
-				co.done = true;
-			}
+			catch (Exception ex) { LogError(co.owner.GetType().Name + " coroutine: " + ex); co.done = true; }
 			if (!co.done && co.routine.Current is WaitForSeconds w) co.until = Time.exactTime + w.seconds;
 		}
 
@@ -311,10 +307,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Copies an object, its children and the serialized fields of its components; references inside the copied tree point at the copies.</summary>
-		internal static GameObject Copy(GameObject source, Transform parent)
+		internal static GameObject Copy(GameObject source)
 		{
 			var map = new Dictionary<Object, Object>();
-			GameObject copy = CopyTree(source, parent, map, source.name + "(Clone)");
+			GameObject copy = CopyTree(source, null, map, source.name + "(Clone)");
 			foreach (var pair in map)
 				if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
 			return copy;

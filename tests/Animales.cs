@@ -85,6 +85,26 @@ public class Animales
 		Assert.Equal("attack1", w.anim.playing);
 		Segundos(2.1f);
 		Assert.True(vidasYpuntos.perdioNivel);
+
+		// Waiting at a point when time runs out: the charge outlasts the wait.
+		foreach (var crear in new System.Func<GameObject>[] { () => Caza.Presa<WolfManager>("animal", 0), () => Caza.Presa<wolfManager2>("animal", 0),
+			() => Caza.Presa<LeonManager>("animal", 0), () => Caza.Presa<InfernalDogManager>("animal", 0), () => Caza.Presa<elefanteManager>("animal", 0) })
+		{
+			Comenzar();
+			dynamic a = crear().GetComponent<MonoBehaviour>();
+			a.gravity = 0f; a.atacarAlTerminarTiempo = true; a.esperaEnPunto1 = 1f;
+			Gatillo("puntoEspera1", new Vector3(0, 0, 0));
+			Gatillo("JUGADOR", new Vector3(0, 0, 6));
+			O("Player").transform.position = new Vector3(0, 0, 6);
+			Frames(2);
+			Assert.Equal(1, (int)a.espera);
+			vidasYpuntos.tiempoHastaPerder = 0;
+			Frames(1);
+			Assert.Equal("ATACA", (string)a.estado);
+			Segundos(7);
+			Assert.Equal("ATACA", (string)a.estado);
+			Assert.True(vidasYpuntos.perdioNivel);
+		}
 	}
 
 	[Fact]
@@ -134,20 +154,28 @@ public class Animales
 	public void Job5_PerroInfernal_MordidaSuenaUnaVez()
 	{
 		Comenzar();
-		Add<AudioSource>("Canvas");
-		Add<canvasFades>("Canvas");
-		foreach (string nombre in new[] { "perro1", "perro2" })
+		for (int nivel = 1; nivel <= 2; nivel++)	// the level, then the same level again after Retry
 		{
-			var d = Caza.Presa<InfernalDogManager>(nombre, 0).GetComponent<InfernalDogManager>();
-			d.gravity = 0;
+			Add<AudioSource>("Canvas");
+			Add<canvasFades>("Canvas");
+			foreach (string nombre in new[] { "perro1", "perro2" })
+			{
+				var d = Caza.Presa<InfernalDogManager>(nombre, 0).GetComponent<InfernalDogManager>();
+				d.gravity = 0;
+			}
+			Frames(1);
+			Gatillo("JUGADOR", new Vector3(0, 0, 0));
+			Frames(2);
+			Assert.Equal(new[] { "sonidoMuerde" }, Sonidos("Canvas"));
+			Assert.Contains("ataca3", O("perro1").GetComponent<InfernalDogManager>().anim.triggers);
+			Segundos(2.1f);
+			Assert.True(vidasYpuntos.perdioNivel);
+			if (nivel == 2) break;
+			Segundos(1.5f);
+			Host.Click(300, 590);
+			Segundos(1);
+			Caza.Escenario();
 		}
-		Frames(1);
-		Gatillo("JUGADOR", new Vector3(0, 0, 0));
-		Frames(2);
-		Assert.Equal(new[] { "sonidoMuerde" }, Sonidos("Canvas"));
-		Assert.Contains("ataca3", O("perro1").GetComponent<InfernalDogManager>().anim.triggers);
-		Segundos(2.1f);
-		Assert.True(vidasYpuntos.perdioNivel);
 
 		Comenzar();
 		var p = Caza.Presa<InfernalDogManager>("perro", 0).GetComponent<InfernalDogManager>();

@@ -116,6 +116,7 @@ public class Caza
 		foreach (var (organo, cuenta) in new[] { ("pulmon", true), ("corazon", false) })
 		{
 			Comenzar();
+			PlayerPrefs.SetInt("recompensaDeNivel", 3400);
 			PlayerPrefs.SetInt("bonusDeNivel", 100);
 			indestructible.bonusSiDisparoAl = "disparoPulmon";
 			var v = O("nivel").GetComponent<vidasYpuntos>();
@@ -128,10 +129,11 @@ public class Caza
 			parte.transform.position = new Vector3(0, 0, 11);
 			Disparar();
 			Assert.Equal("disparo" + char.ToUpper(organo[0]) + organo.Substring(1), vidasYpuntos.bonusXTiroAl);
-			Segundos(3.5f);
+			Segundos(7);
+			Assert.Contains(cuenta ? "Total: $3500" : "Total: $3400", Host.Labels);
 			Host.PressKey(KeyCode.Escape);
 			Segundos(1);
-			Assert.Equal(cuenta ? 600 : 500, PlayerPrefs.GetInt("dineroAcobrar"));
+			Assert.Equal(cuenta ? 3500 : 3400, PlayerPrefs.GetInt("dineroAcobrar"));
 			Assert.Equal("SI", PlayerPrefs.GetString("ganoDiamantes"));
 		}
 		Comenzar();

@@ -89,18 +89,20 @@ public class Especiales
 		Assert.Equal("menu1", Nivel);
 
 		Nuevo();
-		vidasYpuntos.avisoSoyNivelPlata = true;
 		var vistos = new System.Collections.Generic.List<int>();
-		for (int carga = 0; carga < 5; carga++)
+		foreach (bool plata in new[] { true, true, true, true, true, false })
 		{
 			Host.Reset();
+			Add<vidasYpuntos>("nivel").soyNivelPorDinero = plata;
 			var a = Add<aparecedorCiervos>("aparecedor");
 			Frames(1);
+			if (!plata) break;
 			var ciervos = new[] { a.ciervo1, a.ciervo2, a.ciervo3, a.ciervo4 };
 			Assert.Single(ciervos, c => c.activeSelf);
 			vistos.Add(Array.FindIndex(ciervos, c => c.activeSelf) + 1);
 		}
 		Assert.Equal(new[] { 1, 2, 3, 4, 1 }, vistos);
+		Assert.Equal(2, PlayerPrefs.GetInt("lugarAparece"));
 	}
 
 	static ONGUImenuNivelesFantasy Fantasy()
@@ -430,7 +432,7 @@ public class Especiales
 		Frames(1);
 		Assert.Equal(200, PlayerPrefs.GetInt("dinero"));
 		Assert.Equal("NO", PlayerPrefs.GetString("misionesDiariasSeteado"));
-		Assert.Equal("misionesDiarias", Nivel);
+		Assert.Equal("menuMisionesDiarias", Nivel);
 		PlayerPrefs.SetString("fxSound", "NO");
 		Add<AudioSource>("diarias2");
 		d = Add<misionesDiarias>("diarias2");
@@ -438,6 +440,7 @@ public class Especiales
 		Assert.Empty(Sonidos("diarias2"));
 		Frames(1);
 		Assert.Equal(10, PlayerPrefs.GetInt("rifle_comprada"));
+		Assert.Equal("menuMisionesDiarias", Nivel);
 		Add<misionesDiarias>("diarias3").jugarMisionDiaria(3);
 		Frames(1);
 		Assert.Equal("LEVEL_day3", Nivel);

@@ -34,6 +34,15 @@ public class Servicios
 		s.privatePolicy();
 		Assert.Equal(new[] { "https://example.org/policy" }, Host.OpenedUrls);
 		SinErrores();
+
+		foreach (bool elegido in new[] { true, false })	// the next level's terrain, after this choice and on a fresh game
+		{
+			if (elegido) Host.Reset(); else Nuevo();
+			var t = Add<Terrain>("Terrain");
+			Add<redimAutoResolTerreno>("Terrain");
+			Frames(1);
+			Assert.Equal(elegido ? 100f : 5f, t.heightmapPixelError);
+		}
 	}
 
 	[Fact]

@@ -360,7 +360,7 @@ public class InfernalDogManager : MonoBehaviour {
 					yield return new WaitForSeconds(esperaEnPunto2);
 					proximoPunto = puntoEspera1;
 				}
-				if (estado != "ESCAPA" && estado != "MURIO") {
+				if (estado != "ESCAPA" && estado != "MURIO" && estado != "ATACA") {
 					estado = "ESPERA";	
 					subEstado = "CAMINA";
 				}

@@ -320,7 +320,7 @@ public class LeonManager : MonoBehaviour {
 
 		// A state change during the wait, to escape or death, is not overwritten when the wait
 		// ends.
-		if (estado != "ESCAPA" && estado != "MURIO") {
+		if (estado != "ESCAPA" && estado != "MURIO" && estado != "ATACA") {
 			if (esperaEnAgua) {
 				estado = "ESPERA";
 				subEstado = "NADA";

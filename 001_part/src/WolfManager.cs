@@ -277,7 +277,7 @@ public class WolfManager : MonoBehaviour {
 		}
 
 
-		if (estado != "ESCAPA" && estado != "MURIO") {
+		if (estado != "ESCAPA" && estado != "MURIO" && estado != "ATACA") {
 			if (esperaEnAgua) {
 				estado = "ESPERA";
 				subEstado = "NADA";

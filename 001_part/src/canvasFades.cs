@@ -9,6 +9,13 @@ public class canvasFades : MonoBehaviour {
 	[System.NonSerialized]
 	public static bool isMuerdeSoundPlayed;
 
+	/// <summary>
+	/// Clears the static, which survives scene loads, so each level's first bite plays the clip.
+	/// </summary>
+	public virtual void Start() {
+		isMuerdeSoundPlayed = false;
+	}
+
 	public virtual void MakeMuerdeSound() {
 		isMuerdeSoundPlayed = true;
 		GetComponent<AudioSource>().PlayOneShot(sonidoMuerde, 1);

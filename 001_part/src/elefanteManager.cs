@@ -277,7 +277,7 @@ public class elefanteManager : MonoBehaviour {
 		}
 
 		// A wait that ends after the animal fled or died must not pull it back into patrol.
-		if(estado!="ESCAPA"&&estado!="MURIO"){
+		if(estado!="ESCAPA"&&estado!="MURIO"&&estado!="ATACA"){
 			if(esperaEnAgua==true){
 				estado="ESPERA";
 				// NADA matches no case in decidirEstado, so the animal stays without animating or

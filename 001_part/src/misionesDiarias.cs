@@ -32,7 +32,7 @@ public class misionesDiarias : MonoBehaviour
 			base.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.sonidoDinero, 1f);
 		}
 		UnityEngine.PlayerPrefs.SetInt("dinero", (UnityEngine.PlayerPrefs.GetInt("dinero") + cantidad));
-		UnityEngine.Application.LoadLevel("misionesDiarias");
+		UnityEngine.Application.LoadLevel("menuMisionesDiarias");
 	}
 
 	public virtual void cobrarArma(string arma)
@@ -46,7 +46,7 @@ public class misionesDiarias : MonoBehaviour
 		_nombrePlayerPrefsComprobador = arma + "_comprada";
 		// Marks the weapon as owned under arma + "_comprada" with value 10.
 		UnityEngine.PlayerPrefs.SetInt(_nombrePlayerPrefsComprobador, 10);
-		UnityEngine.Application.LoadLevel("misionesDiarias");
+		UnityEngine.Application.LoadLevel("menuMisionesDiarias");
 	}
 
 	public virtual void jugarMisionDiaria(int numeroMision)

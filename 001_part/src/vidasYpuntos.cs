@@ -508,8 +508,7 @@ public static  string bonusXTiroAl;
 		
 		PlayerPrefs.SetString("estoyEnNivel","SI");
 
-		if(soyNivelPorDinero)
-		avisoSoyNivelPlata=true;
+		avisoSoyNivelPlata=soyNivelPorDinero;
 
 		PlayerPrefs.SetInt("valorBalaSniper",10);
 		PlayerPrefs.SetInt("valorBalaCarabina",20);
@@ -808,6 +807,9 @@ public static  string bonusXTiroAl;
 	public IEnumerator pausarTodoEn(float segundos)//ESTO ES PARA QUE CASI CUANDO MATA A LA PRESA empiece "GANO"  
 	{
 		yield return new WaitForSeconds(segundos);
+		// A win's total counts up in Update; time stops once it has reached its end.
+		while(ganoNivel && !anuloGano && sumaFinal<recompensa+(bonus>0 && bonusXTiroAl==indestructible.bonusSiDisparoAl ? bonus : 0))
+			yield return null;
 		Time.timeScale=0;
 		habilitoNext=true;
 		habBotonDesdFxAds=true;

@@ -425,9 +425,8 @@ public class wolfManager2 : MonoBehaviour
 	    		proximoPunto = puntoEspera1;
 	    	}
 	    	
-	    	// This resets to ESPERA even if the wolf started attacking during the wait, which
-	    	// sends it back to patrolling; a dead wolf stays dead.
-	    	if (estado != "ESCAPA" && estado != "MURIO")
+	    	// A wolf that fled, died or started attacking during the wait keeps that state.
+	    	if (estado != "ESCAPA" && estado != "MURIO" && estado != "ATACA")
 	    	{
 	    		 estado = "ESPERA";
 				 subEstado = "CAMINA";

@@ -61,6 +61,8 @@ namespace UnityEngine
 		public bool enabled = true;
 
 		internal bool Live { get { return this && enabled && !gameObject.isPrefab && gameObject.activeInHierarchy; } }
+		/// <summary>The colliders that take part in physics this frame.</summary>
+		internal static Collider[] AllLive { get { return Scene.Live.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToArray(); } }
 		internal void Bounds(out Vector3 min, out Vector3 max)
 		{
 			Vector3 s = transform.lossyScale;
@@ -78,7 +80,7 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter goes to both objects when two colliders, one a trigger, start to overlap.</summary>
 		internal static void CheckTriggers()
 		{
-			Collider[] all = Scene.Live.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToArray();
+			Collider[] all = AllLive;
 			var now = new HashSet<(Collider, Collider)>();
 			var enters = new List<(Collider, Collider)>();
 			for (int i = 0; i < all.Length; i++)
@@ -125,7 +127,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
 			float best = float.MaxValue;
-			foreach (Collider c in Scene.Live.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live && (layerMask & (1 << c.gameObject.layer)) != 0))
+			foreach (Collider c in Collider.AllLive.Where(c => (layerMask & (1 << c.gameObject.layer)) != 0))
 			{
 				c.Bounds(out Vector3 min, out Vector3 max);
 				float near = 0f, far = maxDistance;
@@ -156,7 +158,7 @@ namespace UnityEngine
 		internal static readonly Stack<Vector2> areas = new Stack<Vector2>();
 
 		internal static void BeginFrame() { matrix = Matrix4x4.identity; skin = null; color = Color.white; areas.Clear(); }
-		static Vector2 Offset { get { return areas.Count == 0 ? new Vector2(0, 0) : areas.Peek(); } }
+		internal static Vector2 Offset { get { return areas.Count == 0 ? new Vector2(0, 0) : areas.Peek(); } }
 
 		public static void Label(Rect position, string text) { labels.Add(text); }
 		public static void DrawTexture(Rect position, Texture image) { }
@@ -176,7 +178,7 @@ namespace UnityEngine
 	{
 		public static void BeginArea(Rect screenRect)
 		{
-			Vector2 o = GUI.areas.Count == 0 ? new Vector2(0, 0) : GUI.areas.Peek();
+			Vector2 o = GUI.Offset;
 			GUI.areas.Push(new Vector2(o.x + screenRect.x, o.y + screenRect.y));
 		}
 		public static void EndArea() { if (GUI.areas.Count > 0) GUI.areas.Pop(); }

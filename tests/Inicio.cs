@@ -6,16 +6,6 @@ using static Juego;
 /// <summary>Jobs 1, 2, 3, 6, 7: loading screen, main menu, briefing, store, rewarded videos.</summary>
 public class Inicio
 {
-	static menu0 PantallaCarga(bool idioma = true)
-	{
-		Add<AudioSource>("indestructible");
-		Add<indestructible>("indestructible");
-		var m = Add<menu0>("menu");
-		m.habDeteccionLenguaje = idioma;
-		m.playHacia = "menu1";
-		return m;
-	}
-
 	static menu1Manager Menu1()
 	{
 		var m = Add<menu1Manager>("menu1");

@@ -34,12 +34,21 @@ static class Juego
 	public static string Nivel { get { return Application.loadedLevelName; } }
 	public static List<string> Sonidos(string nombre) { return O(nombre).GetComponent<AudioSource>().played.Select(c => c.name).ToList(); }
 
-	/// <summary>The loading screen as the game starts: it registers the ad listener and loads menu1.</summary>
-	public static void Arrancar()
+	/// <summary>The loading screen's objects, heading for menu1; idioma: it detects the system language.</summary>
+	public static menu0 PantallaCarga(bool idioma = true)
 	{
 		Add<AudioSource>("indestructible");
 		Add<indestructible>("indestructible");
-		Add<menu0>("menu").playHacia = "menu1";
+		var m = Add<menu0>("menu");
+		m.habDeteccionLenguaje = idioma;
+		m.playHacia = "menu1";
+		return m;
+	}
+
+	/// <summary>The loading screen as the game starts: it registers the ad listener and loads menu1.</summary>
+	public static void Arrancar()
+	{
+		PantallaCarga(false);
 		Segundos(4f);
 		Assert.Equal("menu1", Nivel);
 	}

@@ -56,6 +56,17 @@ public class Animales
 		Frames(1);
 		Assert.Equal("death", w.anim.playing);
 		Assert.Contains("aullido", Sonidos("lobo"));
+
+		// After a wait in water the animal goes on to its next point.
+		foreach (var crear in new System.Func<GameObject>[] { () => Caza.Presa<WolfManager>("animal", 0), () => Caza.Presa<LeonManager>("animal", 0), () => Caza.Presa<elefanteManager>("animal", 0) })
+		{
+			Comenzar();
+			dynamic a = crear().GetComponent<MonoBehaviour>();
+			a.gravity = 0f; a.esperaEnAgua = true; a.esperaEnPunto1 = 1f;
+			Ronda();
+			Segundos(15);
+			Assert.True((int)a.espera >= 2);
+		}
 		SinErrores();
 	}
 

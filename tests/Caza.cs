@@ -76,6 +76,7 @@ public class Caza
 		Assert.Equal(89f, vidasYpuntos.tiempoHastaPerder, 0);
 		Assert.Contains("89.0", Host.Labels);
 		var j = O("Player").GetComponent<JUGADORmanager>();
+		j.tiempoEntreDisparos = 0.2f;
 		j.botonApuntar();
 		Frames(1);
 		Assert.True(j.panelApuntando.activeSelf);
@@ -87,7 +88,11 @@ public class Caza
 		Assert.Single(Host.Objects, o => o.name == "chispa");
 		Assert.True(vidasYpuntos.tiempoHastaPerder < 87.1f);
 		Assert.Contains("disparo", Sonidos("sonidos"));
+		float tiempo = vidasYpuntos.tiempoHastaPerder;
+		j.botonDisparar();
+		Assert.Equal(tiempo, vidasYpuntos.tiempoHastaPerder);
 		Frames(150, 0.002f);
+		Assert.True(j.botonDispHabilitado);
 		Assert.Equal("MURIO", lobo.estado);
 		Assert.Equal(1, vidasYpuntos.cantPresasAtrapadas);
 		Segundos(2.1f);

@@ -60,8 +60,9 @@ public class Efectos
 		Assert.Equal(1f, mirador.transform.forward.x, 3);
 		Assert.InRange(corazon.transform.localScale.x, 0.985f, 1.015f);
 		Assert.NotEqual(1f, agua.transform.localScale.x);
+		Assert.InRange(agua.transform.localScale.x, 0.9f, 1.1f);
 		Assert.InRange(caminar.transform.localPosition.x, -0.2f, -0.18f);
-		Assert.Equal(new[] { "walk", "idle1" }, O("ciervoMenu").GetComponent<Animation>().played.Take(2));
+		Assert.Equal(new[] { "walk" }, O("ciervoMenu").GetComponent<Animation>().played);
 		Assert.Equal("walkBoar", O("jabaliMenu").GetComponent<Animation>().playing);
 		Assert.DoesNotContain(Host.Objects, o => o.name == "objetoGenerado");
 		Segundos(0.6f);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -134,7 +135,7 @@ public class Especiales
 	public void Job9_FaltaRecurso_Premio_Aviso_Salidas()
 	{
 		Nuevo();
-		PlayerPrefs.SetInt("energia", 2);
+		PlayerPrefs.SetInt("energia", 1);
 		PlayerPrefs.SetInt("diamantes", 2);
 		PlayerPrefs.SetString("armaSeleccionada", "sniper");
 		var f = Fantasy();
@@ -202,7 +203,12 @@ public class Especiales
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
 		PlayerPrefs.SetInt("energia", 10);
+		// The unlock time is saved under one device language and read under another.
+		var cultura = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("th-TH");
 		var m = Infernal();
+		CultureInfo.CurrentCulture = cultura;
+		Frames(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("infLevel"));
 		Assert.Equal("SI", PlayerPrefs.GetString("eventoInfernalSeteado"));
 		Assert.True(m.bloqueadorBoton.activeSelf);
@@ -233,6 +239,10 @@ public class Especiales
 		PlayerPrefs.SetString("ganeNivelINFERNAL", "SI");
 		Host.Reset();
 		var m = Infernal();
+		Assert.Equal(4, PlayerPrefs.GetInt("infLevel"));
+		Assert.True(m.panelPremio.activeSelf);
+		Host.Reset();
+		m = Infernal();
 		Assert.Equal(4, PlayerPrefs.GetInt("infLevel"));
 		Assert.True(m.panelPremio.activeSelf);
 		Assert.True(m.bloqueadorBoton.activeSelf);

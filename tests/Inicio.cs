@@ -239,10 +239,12 @@ public class Inicio
 		Host.Click(1000, 720);
 		Frames(1);
 		Assert.Equal(2, PlayerPrefs.GetInt("energia"));
+		Host.Click(1000, 720);
 		Segundos(0.4f);
 		Assert.Empty(Host.LoadedLevels);
 		Segundos(0.2f);
 		Assert.Equal("CANADA4", Nivel);
+		Assert.Equal(2, PlayerPrefs.GetInt("energia"));
 		SinErrores();
 	}
 
@@ -397,6 +399,11 @@ public class Inicio
 		Assert.Equal(1, PlayerPrefs.GetInt("diamantes"));
 		Assert.Equal(1, Ads.AchievementSteps[GPservicesManejador.IDachievDIAMANTES]);
 		Assert.True(m.panelCobroDiamante.activeSelf);
+
+		m = MenuConVideo();
+		Ads.SkipNextRewardedVideo = true;
+		m.panelRewardVideo.GetComponent<panelRewardVideo>().videoXdiamante();
+		Assert.Empty(Ads.AchievementSteps);
 
 		m = MenuConVideo();
 		Ads.SkipNextRewardedVideo = true;

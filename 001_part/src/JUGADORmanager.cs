@@ -479,9 +479,10 @@ public float areaHeight;
 		if (estado == "apuntando") {
 
 			// A shot costs tiempoQpierdeJugadorDisparo seconds off the shared time limit and 10
-			// off ruidoHastaEscapar. Nothing here clears botonDispHabilitado or starts
-			// habilitoDisparo, so shots are not rate-limited by this method.
+			// off ruidoHastaEscapar; the next shot waits tiempoEntreDisparos (habilitoDisparo).
 			if (botonDispHabilitado == true) {
+				botonDispHabilitado = false;
+				StartCoroutine(habilitoDisparo());
 				StartCoroutine( efectoDisparoPatea() );
 				destellador.destellar = true;
 				disparadorJugador.dispararSniper = true;

@@ -156,6 +156,8 @@ public class LeonManager : MonoBehaviour {
 					}
 					break;
 
+				// NADA (after a wait in water, esperaEnAgua) moves on to the next point as CAMINA does.
+				case ("NADA"):
 				case ("CAMINA"):
 					// se decidio que la animacion y la velocidad no sea aleatoria
 					anim.Play ("walk");

@@ -129,8 +129,8 @@ Application.LoadLevel("MENUespeciales");
 	}		
 
 /// <summary>
-/// Spends one energy point before checking diamonds, so entering with too few diamonds still costs
-/// energy. Zero energy shows the no-energy notice and changes nothing.
+/// Spends one energy point before checking diamonds; with too few diamonds the missing-resource
+/// notice gives it back. Zero energy shows the no-energy notice and changes nothing.
 /// </summary>
 public virtual void salirHaciaNivelFantasy ( int numero  )  {	
 if (PlayerPrefs.GetInt("energia") - 1 >= 0) {
@@ -226,9 +226,11 @@ Application.LoadLevel("menuFantasy");
 	}
 
 /// <summary>
-/// Shows the missing-resource notice for 2 seconds.
+/// Shows the missing-resource notice for 2 seconds. The level was not entered, so the energy point
+/// spent in salirHaciaNivelFantasy comes back.
 /// </summary>
 public virtual IEnumerator cartelNoDiamante ()  {	
+PlayerPrefs.SetInt("energia",PlayerPrefs.GetInt("energia")+1);
  manejadorSonidosCamara.bloqueado = true;
 cartelFaltaRecurso.SetActive(true);
 yield return new WaitForSeconds(2);

@@ -136,6 +136,8 @@ public class WolfManager : MonoBehaviour {
 						anim.Play("idle2");
 					}
 					break;
+				// NADA (after a wait in water, esperaEnAgua) moves on to the next point as CAMINA does.
+				case ("NADA"):
 				case ("CAMINA"):
 					// se decidio que la animacion y la velocidad no sea aleatoria
 					anim.Play ("walk");

@@ -14,12 +14,11 @@ public virtual void Start ()  {
 	}
 
 /// <summary>
-/// A walking deer still falls through to the idle call below, so only one of the two clips ends up
-/// playing.
+/// A walking deer plays walk; the others play idle or idle1.
 /// </summary>
 public virtual void Update ()  {
 			if(soyCiervo1==true)GetComponent<Animation>().Play("walk");
-			if(soyCiervoOrejon) GetComponent<Animation>().Play("idle");
+			else if(soyCiervoOrejon) GetComponent<Animation>().Play("idle");
 						else GetComponent<Animation>().Play("idle1");
 
 	}}

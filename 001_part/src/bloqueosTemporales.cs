@@ -56,15 +56,15 @@ public class bloqueosTemporales : MonoBehaviour
 		if (tiempoEnMinutos)
 		{
 			DateTime dateTime = now.AddMinutes((double)cadaHoras);
-			// Stored as a culture-formatted date string; decidoSiHabilitado parses it back with
-			// Convert.ToDateTime under the same culture.
-			value = Convert.ToString(dateTime).ToString();
+			// Stored as an invariant-culture date string; decidoSiHabilitado parses it back with
+			// Convert.ToDateTime under the same culture, whatever the device language.
+			value = Convert.ToString(dateTime, System.Globalization.CultureInfo.InvariantCulture).ToString();
 			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", value);
 		}
 		else
 		{
 			DateTime dateTime2 = now.AddHours((double)cadaHoras);
-			value = Convert.ToString(dateTime2).ToString();
+			value = Convert.ToString(dateTime2, System.Globalization.CultureInfo.InvariantCulture).ToString();
 			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", value);
 		}
 		PlayerPrefs.SetString(nombreDeObjeto + "Seteado", "SI");
@@ -75,7 +75,7 @@ public class bloqueosTemporales : MonoBehaviour
 		// An empty or never-set key means no timer is running, so the object is available.
 		if (PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion") != string.Empty)
 		{
-			TimeSpan timeSpan = Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion")).Subtract(DateTime.Now);
+			TimeSpan timeSpan = Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion"), System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now);
 			// Shows only the Hours part of the span, so a 26-hour wait reads as 2:0:0; parts are
 			// not zero-padded.
 			regresivaTiempo.text = timeSpan.Hours.ToString() + ":" + timeSpan.Minutes.ToString() + ":" + timeSpan.Seconds.ToString();

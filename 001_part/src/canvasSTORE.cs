@@ -75,6 +75,7 @@ public class canvasSTORE : MonoBehaviour
 				manejadorSonidosCamara.compra = true;
 				StartCoroutine(ocultarStore());
 				PlayerPrefs.SetInt("dinero", PlayerPrefs.GetInt("dinero") + dineroAregalar);
+				pagar_recompensa_diaria = false;
 			}
 			StartCoroutine(ocultarStore());
 		}
@@ -176,11 +177,11 @@ public class canvasSTORE : MonoBehaviour
 		{
 			Debug.Log("BONUS DIARIO (CASO ESPECIAL PRIMERA VEZ QUE ABRE EL JUEGO)!!!");
 			StartCoroutine(habilitoEntregaRegalo());
-			PlayerPrefs.SetString("FechaUltimoAcceso", System.Convert.ToString(System.DateTime.Now));
+			PlayerPrefs.SetString("FechaUltimoAcceso", System.Convert.ToString(System.DateTime.Now, System.Globalization.CultureInfo.InvariantCulture));
 		}
 		sfechaguardada = PlayerPrefs.GetString("FechaUltimoAcceso");
-		// The date is saved and parsed as text in the current culture format.
-		datefechaguardada = System.Convert.ToDateTime(sfechaguardada);
+		// The date is saved and parsed as text in the invariant culture format.
+		datefechaguardada = System.Convert.ToDateTime(sfechaguardada, System.Globalization.CultureInfo.InvariantCulture);
 		datenow = System.DateTime.Now;
 		Debug.Log("ultimo dia que ingreso: " + datefechaguardada);
 		Debug.Log("hoy es dia: " + datenow);
@@ -193,7 +194,7 @@ public class canvasSTORE : MonoBehaviour
 		{
 			Debug.Log("BONUS DIARIO!!!");
 			StartCoroutine(habilitoEntregaRegalo());
-			PlayerPrefs.SetString("FechaUltimoAcceso", System.Convert.ToString(System.DateTime.Now));
+			PlayerPrefs.SetString("FechaUltimoAcceso", System.Convert.ToString(System.DateTime.Now, System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 	}

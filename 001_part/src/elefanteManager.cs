@@ -123,6 +123,8 @@ public class elefanteManager : MonoBehaviour {
 		}
 	break;
 	
+	// NADA (after a wait in water, esperaEnAgua) moves on to the next point as CAMINA does.
+	case "NADA":
 	case "CAMINA":
 		anim.Play("walk");
 		transform.rotation=Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(proximoPunto.transform.position-transform.position),1*Time.deltaTime);
@@ -280,8 +282,6 @@ public class elefanteManager : MonoBehaviour {
 		if(estado!="ESCAPA"&&estado!="MURIO"&&estado!="ATACA"){
 			if(esperaEnAgua==true){
 				estado="ESPERA";
-				// NADA matches no case in decidirEstado, so the animal stays without animating or
-				// moving.
 				subEstado="NADA";
 			}else{
 				estado="ESPERA";

@@ -63,10 +63,12 @@ public class menuEventoInfernal : MonoBehaviour {
 		if (cantNiveleInfernales == 0)
 						cantNiveleInfernales = 1;
 
-		// Set elsewhere when an infernal level is won; the level advances here and the flag is
-		// only cleared by claimButton, so reopening the menu before claiming advances it again.
+		// Set elsewhere when an infernal level is won. The level advances here once and the flag
+		// becomes PENDIENTE, so a menu reopened before claimButton shows the reward without
+		// advancing again.
 		if (PlayerPrefs.GetString ("ganeNivelINFERNAL") == "SI") {
 						PlayerPrefs.SetInt ("infLevel", PlayerPrefs.GetInt ("infLevel") + 1);
+						PlayerPrefs.SetString ("ganeNivelINFERNAL", "PENDIENTE");
 						panelPremio.SetActive (true);
 			// Marking the timer as unset forces seteoProximoCofre below, so each win starts a new
 			// cooldown.
@@ -74,7 +76,7 @@ public class menuEventoInfernal : MonoBehaviour {
 						if (PlayerPrefs.GetString ("fxSound") == "SI")
 								GetComponent<AudioSource> ().PlayOneShot (explosion, 1);
 				} else
-						panelPremio.SetActive (false);
+						panelPremio.SetActive (PlayerPrefs.GetString ("ganeNivelINFERNAL") == "PENDIENTE");
 
 	// The cooldown is only scheduled when none is pending, so reopening the menu does not push the
 	// unlock time further out.
@@ -126,10 +128,10 @@ public class menuEventoInfernal : MonoBehaviour {
 	
 		{
 			// Example: cadaHoras = 24 at 10:00 stores 10:00 the next day; the time is saved as
-			// text in the current culture's format.
+			// text in the invariant culture's format, so a change of device language still reads it.
 			DateTime ano = System.DateTime.Now;	
 		DateTime masAno=ano.AddHours(cadaHoras);		
-		string s = System.Convert.ToString(masAno);
+		string s = System.Convert.ToString(masAno, System.Globalization.CultureInfo.InvariantCulture);
 
 			PlayerPrefs.SetString(nombreDeObjeto+"ProxHabilitacion", s);
 			PlayerPrefs.SetString(nombreDeObjeto+"Seteado", "SI");
@@ -139,7 +141,7 @@ public class menuEventoInfernal : MonoBehaviour {
 		{
 		// Convert.ToDateTime throws on text it cannot parse, so the key must hold a date before
 		// Update first calls this.
-		DateTime d = System.Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto +"ProxHabilitacion"));
+		DateTime d = System.Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto +"ProxHabilitacion"), System.Globalization.CultureInfo.InvariantCulture);
 		TimeSpan difer = d.Subtract (System.DateTime.Now); //me da lo que falta de tiempo
 		// Only whole days are shown; with 5 hours left the countdown reads 0.
 		regresivaTiempo.text=difer.Days.ToString();
@@ -154,7 +156,7 @@ public class menuEventoInfernal : MonoBehaviour {
 	
 	public virtual  void  liberarUnCofreDebug ()
 	
-	{PlayerPrefs.SetString(nombreDeObjeto +"ProxHabilitacion", System.DateTime.Now.ToString());}
+	{PlayerPrefs.SetString(nombreDeObjeto +"ProxHabilitacion", System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));}
 
 	public virtual  void  setearProxCofre ()
 	

@@ -171,7 +171,8 @@ public class menuMuestraPresa : MonoBehaviour {
 						GUI.color = Color.white;
 						GUI.color = Color.yellow;
 						
-						if (GUI.Button(new Rect(980, 695, 300, 90), string.Empty)) { 
+						// The button is still drawn while SALIENDO; a click then starts no second exit.
+						if (GUI.Button(new Rect(980, 695, 300, 90), string.Empty) && estado != "SALIENDO") { 
 							
 							GUI.color = Color.white;
 							

@@ -246,6 +246,7 @@ public class menuNivelesArmaOngui : MonoBehaviour {
 					GUI.DrawTexture(new Rect(330,450,70,60),plata);
 					GUI.Label(new Rect(260,450,100,50),pagoPorNivel3.ToString());
 				}else{
+					GUI.color=Color.grey;
 					GUI.DrawTexture(new Rect(230,260,170,250), fondoBoton);
 					GUI.DrawTexture(new Rect(330,450,70,60),plata);
 					GUI.Label(new Rect(260,450,100,50),pagoPorNivel3.ToString());

@@ -48,9 +48,8 @@ public class panelRewardVideo : MonoBehaviour {
 	public virtual  void  videoXdiamante (){
 		
 						analyticsManager.saveEvent("Rewarded", "Purchased", "videoXdiamond");
-						// The diamond is granted before the ad is shown, so it does not depend on
-						// the video finishing.
-						GPservicesManejador.sumoUnDiamante();
+						// The diamond, and its achievement step, come from the ad listener once the
+						// video is watched to the end.
 						manejadorSonidosCamara.huboSwich = true;
 						Debug.Log ("toque VIDEO X DIAMANTE BxAds.GetInstance().ShowRewardedAd() (linea555 menu1) ");
 						// tipoDeReward tells the ad reward handler what to give: 0 means diamond,

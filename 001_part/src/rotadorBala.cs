@@ -36,13 +36,13 @@ public class rotadorBala : MonoBehaviour
 			else
 			{
 			    if(rotarEnX == true )
-				transform.Rotate(0,0,velocidadRota *Time.deltaTime);
+				transform.Rotate(velocidadRota *Time.deltaTime,0,0);
 			
 			    if(rotarEnY == true )
 				transform.Rotate(0, velocidadRota *Time.deltaTime,0);
 			
 			    if(rotarEnZ == true )
-				transform.Rotate(velocidadRota *Time.deltaTime,0,0);
+				transform.Rotate(0,0,velocidadRota *Time.deltaTime);
 			}
 		}
 		else

@@ -82,6 +82,7 @@ public class pritezoAdListener : IBXListener {
 					// "dinero".
 					int diamantes = BxAds.GetInstance ().GetIntProperty ("rewarded_ad_diamonds", 1);  // pasar aca el valor del dinero
 					PlayerPrefs.SetInt ("diamantes", PlayerPrefs.GetInt ("diamantes") + diamantes);
+					GPservicesManejador.sumoUnDiamante();
 					pagoDiamante = true;
 					break;
 				case 1:

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Juego;
 
-/// <summary>Job 5: the animals, on a level as hunt.txt builds it.</summary>
+/// <summary>The animals, on a level as hunt.txt builds it.</summary>
 public class Animales
 {
 	static void Comenzar()
@@ -34,7 +34,7 @@ public class Animales
 	static GameObject Bala(Vector3 pos) { return Gatillo("impacto", pos, "balaJugador"); }
 
 	[Fact]
-	public void Job5_Animales_ElLoboRondaEsperaYMuereDeUnTiro()
+	public void Animales_ElLoboRondaEsperaYMuereDeUnTiro()
 	{
 		Comenzar();
 		var w = Caza.Lobo(0);
@@ -71,7 +71,7 @@ public class Animales
 	}
 
 	[Fact]
-	public void Job5_LoboQueNoDebeMorir_ySeAcabaElTiempo()
+	public void LoboQueNoDebeMorir_ySeAcabaElTiempo()
 	{
 		Comenzar();
 		var w = Caza.Lobo(0);
@@ -119,7 +119,7 @@ public class Animales
 	}
 
 	[Fact]
-	public void Job5_LeonYElefante_VidaConPausa_CarganYMueren()
+	public void LeonYElefante_VidaConPausa_CarganYMueren()
 	{
 		foreach (bool leon in new[] { true, false })
 		{
@@ -162,7 +162,7 @@ public class Animales
 	}
 
 	[Fact]
-	public void Job5_PerroInfernal_MordidaSuenaUnaVez()
+	public void PerroInfernal_MordidaSuenaUnaVez()
 	{
 		Comenzar();
 		for (int nivel = 1; nivel <= 2; nivel++)	// the level, then the same level again after Retry
@@ -202,7 +202,7 @@ public class Animales
 	}
 
 	[Fact]
-	public void Job5_Lobo2_AullaHeridoYMuere()
+	public void Lobo2_AullaHeridoYMuere()
 	{
 		Comenzar();
 		var w = Caza.Presa<wolfManager2>("lobo2", 0).GetComponent<wolfManager2>();
@@ -227,7 +227,7 @@ public class Animales
 	}
 
 	[Fact]
-	public void Job5_Pato_CaeHastaElSuelo_YEscapa()
+	public void Pato_CaeHastaElSuelo_YEscapa()
 	{
 		Comenzar();
 		var p = Caza.Presa<patoManager>("pato", 0).GetComponent<patoManager>();

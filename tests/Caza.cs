@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Juego;
 
-/// <summary>Jobs 4 and 5: the hunting level and its animals.</summary>
+/// <summary>The hunting level and its animals.</summary>
 public class Caza
 {
 	/// <summary>A level as hunt.txt builds it: player, muzzle, bullet prefab, flash, level rules, sound.</summary>
@@ -67,7 +67,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_NivelDeCaza_ApuntarDispararGanarYSalir()
+	public void NivelDeCaza_ApuntarDispararGanarYSalir()
 	{
 		Comenzar();
 		PlayerPrefs.SetInt("energia", 4);
@@ -116,7 +116,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_VolverDeLaMira_YBonusPorOrgano()
+	public void VolverDeLaMira_YBonusPorOrgano()
 	{
 		foreach (var (organo, cuenta) in new[] { ("pulmon", true), ("corazon", false) })
 		{
@@ -156,7 +156,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_Perder_SalirOReintentar()
+	public void Perder_SalirOReintentar()
 	{
 		foreach (var (x, escena) in new[] { (800f, "menuMuestraPresa"), (300f, "CANADA3") })
 		{
@@ -176,7 +176,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_PausaConEscape_YSalidaConSi()
+	public void PausaConEscape_YSalidaConSi()
 	{
 		Comenzar();
 		Frames(1);
@@ -201,7 +201,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_SalidasPorModoDeNivel()
+	public void SalidasPorModoDeNivel()
 	{
 		foreach (var (modo, escena) in new[] { ("plata", "menuNivelesPlata"), ("diario", "menuMisionesDiarias"), ("especial", "menuEspecial1"), ("fantasy", "menu1") })
 		{
@@ -228,7 +228,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_InfrarrojoSeGastaYSeApaga()
+	public void InfrarrojoSeGastaYSeApaga()
 	{
 		Comenzar();
 		PlayerPrefs.SetInt("tiempoDeInfrarrojo", 3);
@@ -245,7 +245,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_UltimaPresaEnCamaraLenta_SegunDistancia()
+	public void UltimaPresaEnCamaraLenta_SegunDistancia()
 	{
 		foreach (var (z, nombre, dura) in new[] { (10f, "balaSLOWMOcerca", 8f), (21f, "balaSlowmoRapi", 8f), (30f, "balaSlowmoRapiLejos", 11f) })
 		{
@@ -283,7 +283,7 @@ public class Caza
 	}
 
 	[Fact]
-	public void Job4_SangradoDeLaBalaLenta()
+	public void SangradoDeLaBalaLenta()
 	{
 		Nuevo();
 		var s = Add<sangradorBalaSlow>("balaLenta");

@@ -3,11 +3,11 @@ using UnityEngine;
 using Xunit;
 using static Juego;
 
-/// <summary>Job 25: weapon and camera effects, each moving, turning, scaling, swapping, playing, spawning or destroying as its code says.</summary>
+/// <summary>Weapon and camera effects, each moving, turning, scaling, swapping, playing, spawning or destroying as its code says.</summary>
 public class Efectos
 {
 	[Fact]
-	public void Job25_EfectosDeArmaYCamara()
+	public void EfectosDeArmaYCamara()
 	{
 		Nuevo();
 		var patea = Add<aPatea>("rifle"); patea.efectoActivado = true; patea.soyRifleDBS = true;

@@ -5,11 +5,11 @@ using UnityEngine;
 using Xunit;
 using static Juego;
 
-/// <summary>Jobs 8 to 14: money, fantasy, infernal, Africa, special and daily menus, licences.</summary>
+/// <summary>Money, fantasy, infernal, Africa, special and daily menus, licences.</summary>
 public class Especiales
 {
 	[Fact]
-	public void Job8_CazaPorDinero_EntraAlNivelDePlata()
+	public void CazaPorDinero_EntraAlNivelDePlata()
 	{
 		Nuevo();
 		Sonido();
@@ -30,7 +30,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job8_PagosSinEnergiaYSalida()
+	public void PagosSinEnergiaYSalida()
 	{
 		foreach (var (opcion, pago) in new[] { (1, 50), (2, 150), (4, 500), (5, 500) })
 		{
@@ -65,7 +65,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job8_MenuDeFilas_YCiervosQueRotan()
+	public void MenuDeFilas_YCiervosQueRotan()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("area", "CALIFORNIA");
@@ -117,7 +117,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job9_Fantasia_EntraConEnergiaYDiamantes()
+	public void Fantasia_EntraConEnergiaYDiamantes()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("energia", 1);
@@ -132,7 +132,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job9_FaltaRecurso_Premio_Aviso_Salidas()
+	public void FaltaRecurso_Premio_Aviso_Salidas()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("energia", 1);
@@ -198,7 +198,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job10_EventoInfernal_EsperaLibreYJuega()
+	public void EventoInfernal_EsperaLibreYJuega()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
@@ -228,7 +228,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job10_GanoNivel_Cobra_Tope_Escape()
+	public void GanoNivel_Cobra_Tope_Escape()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("energia", 15);
@@ -279,7 +279,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job11_Africa_PasajeMapaYNivel()
+	public void Africa_PasajeMapaYNivel()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("dinero", 100);
@@ -305,7 +305,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job11_Africa_Minutos_Cierre_Ganado_Avion_Logros_Boton()
+	public void Africa_Minutos_Cierre_Ganado_Avion_Logros_Boton()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("africaLevel", 2);
@@ -369,7 +369,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job12_MisionesEspeciales_SeAbrenPorProgreso()
+	public void MisionesEspeciales_SeAbrenPorProgreso()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("area", "CALIFORNIA");
@@ -395,7 +395,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job12_FaltaRecursoTragaUnEscape_YPremioDelMenu()
+	public void FaltaRecursoTragaUnEscape_YPremioDelMenu()
 	{
 		Nuevo();
 		var e = Add<menuEspecialesManager>("especiales");
@@ -430,7 +430,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job13_MisionesDiarias_CobranYJuegan()
+	public void MisionesDiarias_CobranYJuegan()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
@@ -467,7 +467,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job14_Licencias_CompraConDineroYDiamantes()
+	public void Licencias_CompraConDineroYDiamantes()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
@@ -489,7 +489,7 @@ public class Especiales
 	}
 
 	[Fact]
-	public void Job14_SinRecursos_Condiciones_Escape_Mano()
+	public void SinRecursos_Condiciones_Escape_Mano()
 	{
 		foreach (var (dinero, diamantes) in new[] { (700, 5), (5000, 0) })
 		{

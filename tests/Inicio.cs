@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Juego;
 
-/// <summary>Jobs 1, 2, 3, 6, 7: loading screen, main menu, briefing, store, rewarded videos.</summary>
+/// <summary>Loading screen, main menu, briefing, store, rewarded videos.</summary>
 public class Inicio
 {
 	static menu1Manager Menu1()
@@ -16,7 +16,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job1_PantallaDeCarga_PrimerArranqueEnEspanol()
+	public void PantallaDeCarga_PrimerArranqueEnEspanol()
 	{
 		Nuevo();
 		Application.systemLanguage = SystemLanguage.Spanish;
@@ -38,7 +38,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job1_EsperaElCierreDelAnuncio_YCargaUnaVez()
+	public void EsperaElCierreDelAnuncio_YCargaUnaVez()
 	{
 		Nuevo();
 		PantallaCarga();
@@ -52,7 +52,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job1_IdiomaAlternado_VueltaDelMenu_Pantalla21x9()
+	public void IdiomaAlternado_VueltaDelMenu_Pantalla21x9()
 	{
 		Nuevo();
 		Application.systemLanguage = SystemLanguage.Spanish;
@@ -82,7 +82,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_MenuPrincipal_PagaElNivelGanado()
+	public void MenuPrincipal_PagaElNivelGanado()
 	{
 		Nuevo();
 		Arrancar();
@@ -106,7 +106,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_RangoPorTrofeos_YPasoDeRegion()
+	public void RangoPorTrofeos_YPasoDeRegion()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("trofeos", 45);
@@ -124,7 +124,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_SinVotoDisponible_NoSeMuestraElPanel()
+	public void SinVotoDisponible_NoSeMuestraElPanel()
 	{
 		Nuevo();
 		Ads.HasRated();
@@ -135,7 +135,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_Regiones_Bloqueos_Salida()
+	public void Regiones_Bloqueos_Salida()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("area", "ALASKA");
@@ -170,7 +170,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_BotonesDeEscena()
+	public void BotonesDeEscena()
 	{
 		foreach (var (boton, escena) in new (System.Action<menu1Manager>, string)[] {
 			(m => m.fantasyButton(), "menuMisionesINFERNALES"), (m => m.moneyLevelButton(), "menuNivelesPlata"),
@@ -191,7 +191,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job2_SalidaDelJuego_YConsentimiento()
+	public void SalidaDelJuego_YConsentimiento()
 	{
 		Nuevo();
 		Arrancar();
@@ -223,7 +223,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job3_Briefing_TablaDeNivel_YCaza()
+	public void Briefing_TablaDeNivel_YCaza()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("energia", 3);
@@ -249,7 +249,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job3_SinBonus_SinEnergia_Escape()
+	public void SinBonus_SinEnergia_Escape()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("bonusDeNivel", 70);
@@ -266,7 +266,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job3_OfertaDeInfrarrojo()
+	public void OfertaDeInfrarrojo()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("dinero", 1000);
@@ -292,7 +292,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job6_Tienda_RegaloDiario()
+	public void Tienda_RegaloDiario()
 	{
 		Nuevo();
 		var s = Tienda();
@@ -318,7 +318,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job6_RegaloSegunCobros_YEscapeSoloMonedas()
+	public void RegaloSegunCobros_YEscapeSoloMonedas()
 	{
 		foreach (var (cobrados, regalo) in new[] { (6, 250), (16, 450), (26, 600), (5, 100) })
 		{
@@ -336,7 +336,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job6_Tienda_Paneles_YCompraRealizada()
+	public void Tienda_Paneles_YCompraRealizada()
 	{
 		Nuevo();
 		Tienda();
@@ -377,7 +377,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job7_VideoPorDinero_PagaYMuestraElCobro()
+	public void VideoPorDinero_PagaYMuestraElCobro()
 	{
 		var m = MenuConVideo();
 		Assert.True(m.panelRewardVideo.activeSelf);
@@ -391,7 +391,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job7_VideoPorDiamante_Saltado_SinTipo()
+	public void VideoPorDiamante_Saltado_SinTipo()
 	{
 		var m = MenuConVideo();
 		m.panelRewardVideo.GetComponent<panelRewardVideo>().videoXdiamante();
@@ -421,7 +421,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job7_SinAnuncio_AbreLaTienda_YCierres()
+	public void SinAnuncio_AbreLaTienda_YCierres()
 	{
 		var m = MenuConVideo();
 		var panel = m.panelRewardVideo.GetComponent<panelRewardVideo>();
@@ -441,7 +441,7 @@ public class Inicio
 	}
 
 	[Fact]
-	public void Job7_MenuPlata_VideoPagaMonedas()
+	public void MenuPlata_VideoPagaMonedas()
 	{
 		Nuevo();
 		Arrancar();

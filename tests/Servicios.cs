@@ -5,11 +5,11 @@ using UnityEngine.UI;
 using Xunit;
 using static Juego;
 
-/// <summary>Jobs 15 to 24: settings, rating, info bar, translations, play services, sounds, energy, timed chests, popups, debug tools.</summary>
+/// <summary>Settings, rating, info bar, translations, play services, sounds, energy, timed chests, popups, debug tools.</summary>
 public class Servicios
 {
 	[Fact]
-	public void Job15_Ajustes_SonidoMusicaIdiomaGraficos()
+	public void Ajustes_SonidoMusicaIdiomaGraficos()
 	{
 		Nuevo();
 		Add<Terrain>("Terrain");
@@ -46,7 +46,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job15_OtrasPalabras_Idiomas_GraficosAltos_Escape_Consentimiento()
+	public void OtrasPalabras_Idiomas_GraficosAltos_Escape_Consentimiento()
 	{
 		Nuevo();
 		Add<Terrain>("Terrain");
@@ -97,7 +97,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job16_Valoracion_CincoEstrellasAbreLaTienda()
+	public void Valoracion_CincoEstrellasAbreLaTienda()
 	{
 		Nuevo();
 		var r = Voto();
@@ -115,7 +115,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job16_PocasEstrellas_Comentario_Cierres()
+	public void PocasEstrellas_Comentario_Cierres()
 	{
 		Nuevo();
 		var r = Voto();
@@ -141,7 +141,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job17_BarraDeInfo_SaldosEnergiaLicenciasYSocial()
+	public void BarraDeInfo_SaldosEnergiaLicenciasYSocial()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("dinero", 120); PlayerPrefs.SetInt("diamantes", 3); PlayerPrefs.SetInt("trofeos", 9);
@@ -166,7 +166,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job17_EnergiaSembradaUnaVez_YBarraAcotada()
+	public void EnergiaSembradaUnaVez_YBarraAcotada()
 	{
 		Nuevo();
 		var sinEnergia = Add<canvasInfoManager>("info");
@@ -200,7 +200,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job18_Traducciones_SiguenElIdioma()
+	public void Traducciones_SiguenElIdioma()
 	{
 		Nuevo();
 		Etiqueta("volver", "back");
@@ -228,7 +228,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job19_ServiciosDeJuego_LogrosMarcadoresYAnalitica()
+	public void ServiciosDeJuego_LogrosMarcadoresYAnalitica()
 	{
 		Nuevo();
 		Add<GPservicesManejador>("servicios");
@@ -266,7 +266,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job20_Sonidos_BanderasSuenanUnaVez()
+	public void Sonidos_BanderasSuenanUnaVez()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
@@ -300,7 +300,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job20_MusicaEnNivel_Reanudar_Lobo()
+	public void MusicaEnNivel_Reanudar_Lobo()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("musica", "SI");
@@ -334,7 +334,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job21_Energia_RayosYEtiqueta()
+	public void Energia_RayosYEtiqueta()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("fxSound", "SI");
@@ -371,7 +371,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job22_CofresConTiempo()
+	public void CofresConTiempo()
 	{
 		Nuevo();
 		PlayerPrefs.SetInt("energia", 1);
@@ -404,7 +404,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job23_Areas_CartelDeNivel_BotonesEspeciales()
+	public void Areas_CartelDeNivel_BotonesEspeciales()
 	{
 		Nuevo();
 		PlayerPrefs.SetString("area", "CANADA");
@@ -466,7 +466,7 @@ public class Servicios
 	}
 
 	[Fact]
-	public void Job24_HerramientasDeDepuracion()
+	public void HerramientasDeDepuracion()
 	{
 		Nuevo();
 		var d = Add<debug>("debug");

@@ -61,25 +61,25 @@ public class misionEspecialManager : MonoBehaviour
 	public virtual void Start()
 	{
 		// Lets a condition use "cumple_siempre" with value "SI" as one that is always met.
-		UnityEngine.PlayerPrefs.SetString("cumple_siempre", "SI");
+		PlayerPrefs.SetString("cumple_siempre", "SI");
 		// Order matters: the flags are written first, the configured slots are counted next, and
 		// only then are the flags compared.
-		this.actualizacionCondiciones();
-		this.verCantCondiciones();
-		this.revisarCondiciones();
+		actualizacionCondiciones();
+		verCantCondiciones();
+		revisarCondiciones();
 		// This runs after revisarCondiciones, so a mission with no configured names stays locked
 		// because condiciones is 0.
-		if ((this.cantCondiciones <= 1))
+		if (cantCondiciones <= 1)
 		{
-			this.cantCondiciones = 1;
+			cantCondiciones = 1;
 		}
 	}
 
 	public virtual void Update()
 	{
-		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			this.cerrarFaltaRecurso();
+			cerrarFaltaRecurso();
 		}
 	}
 
@@ -89,61 +89,60 @@ public class misionEspecialManager : MonoBehaviour
 	/// </summary>
 	public virtual void revisarCondiciones()
 	{
-		if (((UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion1) == this.ValorCond1) && (UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion1) != string.Empty)))
+		if ((PlayerPrefs.GetString(NombrePrefsCondicion1) == ValorCond1) && (PlayerPrefs.GetString(NombrePrefsCondicion1) != string.Empty))
 		{
-			this.condiciones++;
+			condiciones++;
 		}
-		if (((UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion2) == this.ValorCond2) && (UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion2) != string.Empty)))
+		if ((PlayerPrefs.GetString(NombrePrefsCondicion2) == ValorCond2) && (PlayerPrefs.GetString(NombrePrefsCondicion2) != string.Empty))
 		{
-			this.condiciones++;
+			condiciones++;
 		}
-		if (((UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion3) == this.ValorCond3) && (UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion3) != string.Empty)))
+		if ((PlayerPrefs.GetString(NombrePrefsCondicion3) == ValorCond3) && (PlayerPrefs.GetString(NombrePrefsCondicion3) != string.Empty))
 		{
-			this.condiciones++;
+			condiciones++;
 		}
-		if (((UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion4) == this.ValorCond4) && (UnityEngine.PlayerPrefs.GetString(this.NombrePrefsCondicion4) != string.Empty)))
+		if ((PlayerPrefs.GetString(NombrePrefsCondicion4) == ValorCond4) && (PlayerPrefs.GetString(NombrePrefsCondicion4) != string.Empty))
 		{
-			this.condiciones++;
+			condiciones++;
 		}
-		int _value = this.condiciones;
-		switch (_value)
+		switch (condiciones)
 		{
 		case 1:
 		{
-			if ((this.cantCondiciones == 1))
+			if (cantCondiciones == 1)
 			{
-				this.misionHabilitada = true;
+				misionHabilitada = true;
 			}
 			break;
 		}
 		case 2:
 		{
-			if ((this.cantCondiciones == 2))
+			if (cantCondiciones == 2)
 			{
-				this.misionHabilitada = true;
+				misionHabilitada = true;
 			}
 			break;
 		}
 		case 3:
 		{
-			if ((this.cantCondiciones == 3))
+			if (cantCondiciones == 3)
 			{
-				this.misionHabilitada = true;
+				misionHabilitada = true;
 			}
 			break;
 		}
 		case 4:
 		{
-			if ((this.cantCondiciones == 4))
+			if (cantCondiciones == 4)
 			{
-				this.misionHabilitada = true;
+				misionHabilitada = true;
 			}
 			break;
 		}
 		}
-		if (this.misionHabilitada)
+		if (misionHabilitada)
 		{
-			this.bloqueador.SetActive(false);
+			bloqueador.SetActive(false);
 		}
 	}
 
@@ -153,21 +152,21 @@ public class misionEspecialManager : MonoBehaviour
 	/// </summary>
 	public virtual void verCantCondiciones()
 	{
-		if (!string.IsNullOrEmpty(this.NombrePrefsCondicion1))
+		if (!string.IsNullOrEmpty(NombrePrefsCondicion1))
 		{
-			this.cantCondiciones = 1;
+			cantCondiciones = 1;
 		}
-		if (!string.IsNullOrEmpty(this.NombrePrefsCondicion2))
+		if (!string.IsNullOrEmpty(NombrePrefsCondicion2))
 		{
-			this.cantCondiciones = 2;
+			cantCondiciones = 2;
 		}
-		if (!string.IsNullOrEmpty(this.NombrePrefsCondicion3))
+		if (!string.IsNullOrEmpty(NombrePrefsCondicion3))
 		{
-			this.cantCondiciones = 3;
+			cantCondiciones = 3;
 		}
-		if (!string.IsNullOrEmpty(this.NombrePrefsCondicion4))
+		if (!string.IsNullOrEmpty(NombrePrefsCondicion4))
 		{
-			this.cantCondiciones = 4;
+			cantCondiciones = 4;
 		}
 	}
 
@@ -178,25 +177,25 @@ public class misionEspecialManager : MonoBehaviour
 	{
 		menuEspecialesManager.bloqueoSalida = true;
 		manejadorSonidosCamara.bloqueado = true;
-		this.panelFaltaRecurso.SetActive(true);
+		panelFaltaRecurso.SetActive(true);
 	}
 
 	public virtual void cerrarFaltaRecurso()
 	{
 		manejadorSonidosCamara.huboSwich = true;
-		this.panelFaltaRecurso.SetActive(false);
+		panelFaltaRecurso.SetActive(false);
 	}
 
 	public virtual void salirHacia()
 	{
 		manejadorSonidosCamara.huboSwich = true;
-		this.StartCoroutine_Auto(this.salir());
+		StartCoroutine_Auto(salir());
 	}
 
-	public virtual System.Collections.IEnumerator salir()
+	public virtual IEnumerator salir()
 	{
-		yield return new UnityEngine.WaitForSeconds(0.3f);
-		UnityEngine.Application.LoadLevel(this.salidaNombre);
+		yield return new WaitForSeconds(0.3f);
+		Application.LoadLevel(salidaNombre);
 	}
 
 	/// <summary>
@@ -207,45 +206,45 @@ public class misionEspecialManager : MonoBehaviour
 	public virtual void actualizacionCondiciones()
 	{
 		// Reached by passing level 5 in CALIFORNIA or by being in any later area.
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "CALIFORNIA") && (5 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || ((UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") || ((UnityEngine.PlayerPrefs.GetString("area") == "CANADA") || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))))
+		if (((PlayerPrefs.GetString("area") == "CALIFORNIA") && (5 < PlayerPrefs.GetInt("nivel"))) || ((PlayerPrefs.GetString("area") == "ALASKA") || ((PlayerPrefs.GetString("area") == "CANADA") || (PlayerPrefs.GetString("area") == "TERRANOVA"))))
 		{
-			UnityEngine.PlayerPrefs.SetString("birdsNeedsLevels", "SI");
+			PlayerPrefs.SetString("birdsNeedsLevels", "SI");
 		}
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "CALIFORNIA") && (5 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || ((UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") || ((UnityEngine.PlayerPrefs.GetString("area") == "CANADA") || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))))
+		if (((PlayerPrefs.GetString("area") == "CALIFORNIA") && (5 < PlayerPrefs.GetInt("nivel"))) || ((PlayerPrefs.GetString("area") == "ALASKA") || ((PlayerPrefs.GetString("area") == "CANADA") || (PlayerPrefs.GetString("area") == "TERRANOVA"))))
 		{
-			UnityEngine.PlayerPrefs.SetString("moneyNeedsLevels", "SI");
+			PlayerPrefs.SetString("moneyNeedsLevels", "SI");
 		}
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") && (7 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))
+		if (((PlayerPrefs.GetString("area") == "ALASKA") && (7 < PlayerPrefs.GetInt("nivel"))) || (PlayerPrefs.GetString("area") == "TERRANOVA"))
 		{
-			UnityEngine.PlayerPrefs.SetString("carnivoresNeedsLevels", "SI");
+			PlayerPrefs.SetString("carnivoresNeedsLevels", "SI");
 		}
-		if ((59 < UnityEngine.PlayerPrefs.GetInt("trofeos")))
+		if (59 < PlayerPrefs.GetInt("trofeos"))
 		{
-			UnityEngine.PlayerPrefs.SetString("carnivoresTrophies", "SI");
+			PlayerPrefs.SetString("carnivoresTrophies", "SI");
 		}
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") && (4 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))
+		if (((PlayerPrefs.GetString("area") == "ALASKA") && (4 < PlayerPrefs.GetInt("nivel"))) || (PlayerPrefs.GetString("area") == "TERRANOVA"))
 		{
-			UnityEngine.PlayerPrefs.SetString("snakesNeedsLevels", "SI");
+			PlayerPrefs.SetString("snakesNeedsLevels", "SI");
 		}
-		if ((39 < UnityEngine.PlayerPrefs.GetInt("trofeos")))
+		if (39 < PlayerPrefs.GetInt("trofeos"))
 		{
-			UnityEngine.PlayerPrefs.SetString("snakesTrophies", "SI");
+			PlayerPrefs.SetString("snakesTrophies", "SI");
 		}
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") && (0 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))
+		if (((PlayerPrefs.GetString("area") == "ALASKA") && (0 < PlayerPrefs.GetInt("nivel"))) || (PlayerPrefs.GetString("area") == "TERRANOVA"))
 		{
-			UnityEngine.PlayerPrefs.SetString("africaNeedsLevels", "SI");
+			PlayerPrefs.SetString("africaNeedsLevels", "SI");
 		}
-		if ((49 < UnityEngine.PlayerPrefs.GetInt("trofeos")))
+		if (49 < PlayerPrefs.GetInt("trofeos"))
 		{
-			UnityEngine.PlayerPrefs.SetString("africaTrophies", "SI");
+			PlayerPrefs.SetString("africaTrophies", "SI");
 		}
-		if ((((UnityEngine.PlayerPrefs.GetString("area") == "CANADA") && (0 < UnityEngine.PlayerPrefs.GetInt("nivel"))) || (UnityEngine.PlayerPrefs.GetString("area") == "ALASKA") || (UnityEngine.PlayerPrefs.GetString("area") == "TERRANOVA")))
+		if (((PlayerPrefs.GetString("area") == "CANADA") && (0 < PlayerPrefs.GetInt("nivel"))) || (PlayerPrefs.GetString("area") == "ALASKA") || (PlayerPrefs.GetString("area") == "TERRANOVA"))
 		{
-			UnityEngine.PlayerPrefs.SetString("jurasicNeedsLevels", "SI");
+			PlayerPrefs.SetString("jurasicNeedsLevels", "SI");
 		}
-		if ((14 < UnityEngine.PlayerPrefs.GetInt("trofeos")))
+		if (14 < PlayerPrefs.GetInt("trofeos"))
 		{
-			UnityEngine.PlayerPrefs.SetString("jurasicTrophies", "SI");
+			PlayerPrefs.SetString("jurasicTrophies", "SI");
 		}
 	}
 }

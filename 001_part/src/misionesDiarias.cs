@@ -26,34 +26,32 @@ public class misionesDiarias : MonoBehaviour
 	/// </summary>
 	public virtual void cobrarMaletin(int cantidad)
 	{
-		UnityEngine.PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
-		if ((UnityEngine.PlayerPrefs.GetString("fxSound") == "SI"))
+		PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
+		if (PlayerPrefs.GetString("fxSound") == "SI")
 		{
-			base.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.sonidoDinero, 1f);
+			GetComponent<AudioSource>().PlayOneShot(sonidoDinero, 1f);
 		}
-		UnityEngine.PlayerPrefs.SetInt("dinero", (UnityEngine.PlayerPrefs.GetInt("dinero") + cantidad));
-		UnityEngine.Application.LoadLevel("menuMisionesDiarias");
+		PlayerPrefs.SetInt("dinero", PlayerPrefs.GetInt("dinero") + cantidad);
+		Application.LoadLevel("menuMisionesDiarias");
 	}
 
 	public virtual void cobrarArma(string arma)
 	{
-		UnityEngine.PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
-		if ((UnityEngine.PlayerPrefs.GetString("fxSound") == "SI"))
+		PlayerPrefs.SetString("misionesDiariasSeteado", "NO");
+		if (PlayerPrefs.GetString("fxSound") == "SI")
 		{
-			base.GetComponent<UnityEngine.AudioSource>().PlayOneShot(this.sonidoDinero, 1f);
+			GetComponent<AudioSource>().PlayOneShot(sonidoDinero, 1f);
 		}
 		string _nombrePlayerPrefsComprobador = null;
 		_nombrePlayerPrefsComprobador = arma + "_comprada";
 		// Marks the weapon as owned under arma + "_comprada" with value 10.
-		UnityEngine.PlayerPrefs.SetInt(_nombrePlayerPrefsComprobador, 10);
-		UnityEngine.Application.LoadLevel("menuMisionesDiarias");
+		PlayerPrefs.SetInt(_nombrePlayerPrefsComprobador, 10);
+		Application.LoadLevel("menuMisionesDiarias");
 	}
 
 	public virtual void jugarMisionDiaria(int numeroMision)
 	{
-		string _nivelStringEscena = null;
 		// The mission number maps straight to the scene name, e.g. 3 loads "LEVEL_day3".
-		_nivelStringEscena = "LEVEL_day" + numeroMision.ToString();
-		UnityEngine.Application.LoadLevel(_nivelStringEscena);
+		Application.LoadLevel("LEVEL_day" + numeroMision.ToString());
 	}
 }

@@ -102,12 +102,11 @@ public class InfernalDogManager : MonoBehaviour {
 	
 	void Update () {
 
-		bool si = true;
 
 		// Once the shared time limit reaches zero or escapar is set, the dog switches to an attack
 		// run once; unaVez3 keeps the switch from firing again on later frames.
 		if (vidasYpuntos.tiempoHastaPerder <= 0 || escapar == true) {
-			if (unaVez3 == false && atacarAlTerminarTiempo == si && estado != "MURIO") {
+			if (unaVez3 == false && atacarAlTerminarTiempo && estado != "MURIO") {
 				unaVez3 = true;
 				StartCoroutine (gritoPatoEn(0.5f));
 
@@ -134,7 +133,6 @@ public class InfernalDogManager : MonoBehaviour {
 
 	public void decidirEstado () {
 
-		bool su = true;
 
 		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 		Vector3 forward = this.transform.TransformDirection(Vector3.forward);
@@ -226,7 +224,7 @@ public class InfernalDogManager : MonoBehaviour {
 			break;
 		}
 	}else {
-			if (unaVez != su) {
+			if (!unaVez) {
 				anim.SetTrigger("muere");
 				unaVez = true;
 			}

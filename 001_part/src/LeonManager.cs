@@ -105,10 +105,9 @@ public class LeonManager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		bool tabla = true;
 		// Runs once per object because unaVez3 latches. Skipping objects already in ATACA keeps a
 		// time-out from resetting a charge or bite back to puntoAtaque1.
-		if ((vidasYpuntos.tiempoHastaPerder <= 0 || escapar) && !unaVez3 && atacarAlTerminarTiempo == tabla && estado != "MURIO" && estado != "ATACA" ) {
+		if ((vidasYpuntos.tiempoHastaPerder <= 0 || escapar) && !unaVez3 && atacarAlTerminarTiempo && estado != "MURIO" && estado != "ATACA" ) {
 			unaVez3 = true;
 			StartCoroutine (gritoPatoEn (0.5f));
 				estado = "ATACA";
@@ -128,7 +127,6 @@ public class LeonManager : MonoBehaviour {
 
 
 	public virtual void decidirEstado (){
-		bool tab = true;
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		Vector3 right = transform.TransformDirection(Vector3.right);
@@ -213,7 +211,7 @@ public class LeonManager : MonoBehaviour {
 		} else {
 			// The death animation starts once. detenerAnim stops it after 2.5 s so the body stays
 			// still.
-			if (unaVez != tab) {
+			if (!unaVez) {
 				anim.Play ("death");
 				StartCoroutine (detenerAnim ());
 				unaVez = true;

@@ -86,10 +86,9 @@ public class WolfManager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		bool tabla = true;
 		// Unlike the lion, this does not skip ATACA, so a time-out during a bite restarts the
 		// charge from puntoAtaque1.
-		if ((vidasYpuntos.tiempoHastaPerder <= 0 || escapar) && !unaVez3 && atacarAlTerminarTiempo == tabla && estado != "MURIO") {
+		if ((vidasYpuntos.tiempoHastaPerder <= 0 || escapar) && !unaVez3 && atacarAlTerminarTiempo && estado != "MURIO") {
 			unaVez3 = true;
 			StartCoroutine (gritoPatoEn (0.5f));
 			estado = "ATACA";
@@ -107,7 +106,6 @@ public class WolfManager : MonoBehaviour {
 
 
 	public virtual void decidirEstado (){
-		bool tablas = true;
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		Vector3 right = transform.TransformDirection(Vector3.right);
@@ -182,7 +180,7 @@ public class WolfManager : MonoBehaviour {
 			
 		} else {
 			// Plays death once. There is no stop afterwards, unlike the lion.
-			if (unaVez != tablas) {
+			if (!unaVez) {
 				anim.Play ("death");
 				unaVez = true;
 			}

@@ -17,13 +17,12 @@ public virtual void Start ()  {
 	
 // Update is called once per frame
 public virtual void Update ()  {
-bool cierto = true;
 	
 	// The body runs once, on the first Update after Start.
-	if(unaVez == cierto) {unaVez = false; // PARA QUE LA CONDICIONAL SOLO SE USE UNA VEZ (SINO VA A FUNCIONAR EN A CADA FRAME donde estes esperando caer)
+	if(unaVez) {unaVez = false; // PARA QUE LA CONDICIONAL SOLO SE USE UNA VEZ (SINO VA A FUNCIONAR EN A CADA FRAME donde estes esperando caer)
 		
 	// Deer appear only on silver levels; on other levels the spawn point never advances.
-	if(vidasYpuntos.avisoSoyNivelPlata == cierto) // para que aparezcan los ciervos solo en los niveles de plata
+	if(vidasYpuntos.avisoSoyNivelPlata) // para que aparezcan los ciervos solo en los niveles de plata
 	{
 
 

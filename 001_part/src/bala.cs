@@ -53,7 +53,6 @@ public class bala : MonoBehaviour
 	// Update is called once per frame
 	public virtual  void  Update ()
 	{
-		bool a = true;
 		// Static flag: any script setting it removes every live bullet on its next Update.
 		if (destruirBalaYa == true)
 			Destroy(gameObject);
@@ -70,7 +69,7 @@ public class bala : MonoBehaviour
 				if (contadorSonido >= 0.4f)
 				{
 					contadorSonido = 0;
-					if (sonidoHabilitado == a)
+					if (sonidoHabilitado)
 						GetComponent<AudioSource>().PlayOneShot(ruidoVolando, 1);
 				}
 			}
@@ -107,7 +106,6 @@ public class bala : MonoBehaviour
 	}
 	
 	public virtual  void  OnTriggerEnter ( Collider collisionInfo) {
-		bool w = true;
 		// Only slow bullets react to prey; the bullet stops here and is removed later by destruir.
 		if (collisionInfo.gameObject.tag == "presa" && soyBalaSlow == true)
 		{
@@ -121,7 +119,7 @@ public class bala : MonoBehaviour
 			manejadorCiervo.forzarMorirCiervo = true;
 			
 			manejadorJabali.forzarMorirJabali = true;
-			if (sonidoHabilitado == w)
+			if (sonidoHabilitado)
 					GetComponent<AudioSource>().PlayOneShot(ruidoImpacto, 1);
 			sangradorBalaSlow.destruirYsangrar = true;
 		}

@@ -93,8 +93,6 @@ public class efectoArmaAlCaminar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	// Comparing with this local is the same as testing rotarArma directly.
-	bool a = true;
 	
 	// Wraps the phase once it passes 10, so the sine input stays bounded. The wrap causes a small
 	// jump in position, because 10*10 is not a multiple of 2π.
@@ -106,7 +104,7 @@ public class efectoArmaAlCaminar : MonoBehaviour {
 	
 	// Only the first instance to run this frame sees the flag set, because it clears the shared
 	// static flag.
-	if(efectoArmaAlCaminar.rotarArma == a){
+	if(efectoArmaAlCaminar.rotarArma){
 	altoMovimiento = altoMoviendo03;
 
 	rotarArma = false;

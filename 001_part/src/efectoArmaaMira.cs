@@ -18,9 +18,8 @@ public class efectoArmaaMira : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	bool a = true;
 	
-	if(cambiaron == a){
+	if(cambiaron){
 	paraSen += Time.deltaTime;
 	// Dips the weapon down and back up. At 7 rad/s, the 0.7 s window covers about 4.9 radians, not
 	// quite a full cycle.

@@ -82,13 +82,12 @@ public class elefanteManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update (){
-	var para=true;
 	// Runs every frame once the shared timer reaches zero or escapar is set; the attack is still
 	// gated on atacarAlTerminarTiempo being true.
 	if(vidasYpuntos.tiempoHastaPerder<=0||escapar==true){
 		// unaVez3 makes the switch to attack happen once, so later frames after time runs out do
 		// not restart the charge from puntoAtaque1 or replay the cry.
-		if(unaVez3==false&&atacarAlTerminarTiempo==para&&estado!="MURIO"){
+		if(unaVez3==false&&atacarAlTerminarTiempo&&estado!="MURIO"){
 			unaVez3=true;
 			StartCoroutine(gritoPatoEn(0.5f));
 			estado="ATACA";
@@ -106,7 +105,6 @@ public class elefanteManager : MonoBehaviour {
 	}//end update
 
 	void decidirEstado(){
-	var buu=true;
 	CharacterController charContEle = GetComponent<CharacterController>();
 	Vector3 forward = transform.TransformDirection(Vector3.forward);
 	Vector3 right = transform.TransformDirection(Vector3.right);
@@ -167,7 +165,7 @@ public class elefanteManager : MonoBehaviour {
 	}else{
 	// unaVez is never reset, so the death animation plays once and detenerAnim freezes it after
 	// 2.5 s.
-	if(unaVez!=buu){
+	if(!unaVez){
 		anim.Play("death");
 		StartCoroutine(detenerAnim());
 		unaVez=true;

@@ -68,7 +68,6 @@ public class managerMenuNivDinero : MonoBehaviour
 	
 	void Update()
 	{
-		bool verdadero = true;
 		textoDinero.text = PlayerPrefs.GetInt("dinero").ToString();
 		
 		
@@ -77,7 +76,7 @@ public class managerMenuNivDinero : MonoBehaviour
 		tiempoCartelRecompensa -=Time.deltaTime;
 		
 		//*****   si me hace shopping de oro y se fija que me envie un bonus
-		if(pritezoAdListener.pagoPlata == verdadero)
+		if(pritezoAdListener.pagoPlata)
 		{
 			manejadorSonidosCamara.compra = true;
 			tiempoCartelRecompensa = 1;

@@ -488,23 +488,22 @@ public class menu1Manager : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool simon = true;
 		
-		if(pritezoAdListener.pagoDiamante == simon) {
+		if(pritezoAdListener.pagoDiamante) {
 			manejadorSonidosCamara.compra = true;
 			panelCobroDiamante.SetActive(false);
 			panelCobroDiamante.SetActive(true);
 			pritezoAdListener.pagoDiamante = false;
 		}
 		
-		if(pritezoAdListener.pagoPlata == simon) {
+		if(pritezoAdListener.pagoPlata) {
 			manejadorSonidosCamara.compra = true;
 			panelCobroDinero.SetActive(false);
 			panelCobroDinero.SetActive(true);
 			pritezoAdListener.pagoPlata = false;
 		}
 
-		if(pritezoAdListener.noTerminoVideo == simon) {
+		if(pritezoAdListener.noTerminoVideo) {
 			mostrandoAlgunCartel = true;
 			panelNoTerminoVideo.SetActive(true);
 			pritezoAdListener.noTerminoVideo = false;
@@ -916,14 +915,13 @@ public class menu1Manager : MonoBehaviour
 	public virtual void addButton()
 	{
 		
-		bool simon = true;
 		mostrandoAlgunCartel = true;
 		
 		Debug.Log("ABRO EL STORE NUEVO");
 		analyticsManager.saveScreen("Store_PopUp");
 		
 		
-		if(BxLib.BxAds.BxAds.GetInstance().IsRewardedAdAvailableToShow() == simon) {
+		if(BxLib.BxAds.BxAds.GetInstance().IsRewardedAdAvailableToShow()) {
 			panelRewardVideo.SetActive(true);
 			manejadorSonidosCamara.huboSwich = true;
 		} else {

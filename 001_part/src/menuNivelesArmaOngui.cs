@@ -362,13 +362,12 @@ public class menuNivelesArmaOngui : MonoBehaviour {
 
 	public void Start () {
 	
-		var tengoQueCargarVideoRecompensado = true;
 		
 		back=BxLib.BxAds.BxAds.GetInstance().GetLanguageValue("back");
 		huntForMoney=BxLib.BxAds.BxAds.GetInstance().GetLanguageValue("hunt_for_money");
 	
 		// Ad availability is checked once here and not refreshed while the menu stays open.
-		if(BxLib.BxAds.BxAds.GetInstance().IsRewardedAdAvailableToShow()==tengoQueCargarVideoRecompensado){
+		if(BxLib.BxAds.BxAds.GetInstance().IsRewardedAdAvailableToShow()){
 			Debug.Log("chequeo en start si hay video recompensado disponible y HAY (linea 370 menuNivelesArmaOngui.js) ");			
 		
 			videoRecompensadoDisponible=true;
@@ -387,15 +386,14 @@ public class menuNivelesArmaOngui : MonoBehaviour {
 
 	public void Update () {
 		
-		var tengoQueCargarVideoRecompensado = true;
 	
 		
 		if(tiempoCartelRecompensa>=0)tiempoCartelRecompensa-=Time.deltaTime;
 	
 		// The static flag is cleared after use, so each reward triggers the sound and the banner
 		// only once.
-		if(pritezoAdListener.pagoPlata==tengoQueCargarVideoRecompensado){
-			manejadorSonidosCamara.compra=tengoQueCargarVideoRecompensado;
+		if(pritezoAdListener.pagoPlata){
+			manejadorSonidosCamara.compra=true;
 			tiempoCartelRecompensa=1;
 			pritezoAdListener.pagoPlata = false;
 		}

@@ -84,7 +84,6 @@ public class patoManager : MonoBehaviour {
 
 	public virtual  void  decidirEstado (){
 		// Fixed true value that unaVez is compared with, so the death setup runs once.
-		bool  variab = true;
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 		// Directions come from the current rotation, so Move goes where the Slerp has turned the
 		// duck.
@@ -155,7 +154,7 @@ public class patoManager : MonoBehaviour {
 		else {
 			// On the first dead frame the kill collider is turned on, and the fall animation plays
 			// only in the air.
-			if (unaVez != variab) {
+			if (!unaVez) {
 				colisionadorMuerte.SetActive (true);
 								if (estoyEnSuelo == false)
 					anim.SetTrigger ("morir");

@@ -119,13 +119,12 @@ public class wolfManager2 : MonoBehaviour
 	    void Update()
 	    {	
 			
-			bool verdadero = true;
 			
 		// When the level timer runs out or escapar is set, a wolf with atacarAlTerminarTiempo
 		// switches once to attack; unaVez3 stops this from restarting the coroutine and growl
 		// every frame.
 		if(vidasYpuntos.tiempoHastaPerder <= 0 || escapar)
-			if(unaVez3 == false && atacarAlTerminarTiempo == verdadero && estado != "MURIO")
+			if(unaVez3 == false && atacarAlTerminarTiempo && estado != "MURIO")
 			{
 				unaVez3 = true;
 				StartCoroutine(gritoPatoEn(0.5f)); //grito por                atacarAlTerminarTiempo
@@ -157,7 +156,6 @@ public class wolfManager2 : MonoBehaviour
 	// ---> Cambio de estado <---
     	public virtual void decidirEstado(){
     		
-    		bool verdadero = true;	
 				CharacterController charCont = (CharacterController)GetComponent(typeof(CharacterController));
 				Vector3 forward = transform.TransformDirection(Vector3.forward);
 				Vector3 right = transform.TransformDirection(Vector3.right);

@@ -3,9 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using BxLib.BxAds;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Menu for the timed special region; the unlock deadline is stored in PlayerPrefs under nombreRef

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Daily missions menu: rewards are paid and then the scene reloads to refresh its state.

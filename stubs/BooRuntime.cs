@@ -1,4 +1,4 @@
-// Stand-in for the Boo and UnityScript runtime pieces that the scripts import. Not their code.
+// Stand-in for the Boo runtime's equality (Boo.Lang.Runtime) that a script calls. Not its code.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -14,10 +14,4 @@ namespace Boo.Lang.Runtime
 		}
 		static bool IsNumber(object o) { return o is sbyte || o is byte || o is short || o is ushort || o is int || o is uint || o is long || o is ulong || o is float || o is double || o is decimal; }
 	}
-}
-
-namespace UnityScript.Lang
-{
-	/// <summary>The scripts only import this namespace.</summary>
-	public static class Builtins { }
 }

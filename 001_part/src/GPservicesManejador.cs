@@ -26,7 +26,7 @@ public class GPservicesManejador : MonoBehaviour {
 /// loading another scene does not destroy it.
 /// </summary>
 public virtual void Start ()  {
-DontDestroyOnLoad(this.transform.gameObject);
+DontDestroyOnLoad(gameObject);
 }
 // Update is called once per frame
 public virtual void Update ()  {

@@ -135,10 +135,10 @@ public class InfernalDogManager : MonoBehaviour {
 
 
 		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
-		Vector3 forward = this.transform.TransformDirection(Vector3.forward);
+		Vector3 forward = transform.TransformDirection(Vector3.forward);
 
-		Vector3 right = this.transform.TransformDirection(Vector3.right);
-		Vector3 up = this.transform.TransformDirection(Vector3.up);
+		Vector3 right = transform.TransformDirection(Vector3.right);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		
 		// A dead dog only plays its death trigger, once, guarded by unaVez; all movement stops.
 		if (estado != "MURIO") {

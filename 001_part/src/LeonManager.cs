@@ -100,7 +100,7 @@ public class LeonManager : MonoBehaviour {
 			proximoPunto = puntoAtaque1;
 		}
 		if (hacerRuidoInicial == true)
-			GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+			GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 	}
 
 	// Update is called once per frame
@@ -177,7 +177,7 @@ public class LeonManager : MonoBehaviour {
 				anim.Play ("run");
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 1 * Time.deltaTime);
 				controller.Move (up * -gravity * Time.deltaTime);
-				controller.Move (forward * (float)2 * Time.deltaTime);
+				controller.Move (forward * 2 * Time.deltaTime);
 				break;
 
 			case ("ATACA"):
@@ -191,7 +191,7 @@ public class LeonManager : MonoBehaviour {
 					canvasMuerteJugador.cartelAtacando = true;
 					transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 1 * Time.deltaTime);
 					controller.Move (up * -gravity * Time.deltaTime);
-					controller.Move (forward * (float)2 * Time.deltaTime);
+					controller.Move (forward * 2 * Time.deltaTime);
 					break;
 				case("MUERDE"):
 					// muerdeUnaVez makes sure the kill coroutine and bite animation start only
@@ -234,11 +234,11 @@ public class LeonManager : MonoBehaviour {
 			if (cantVida <= 0) {
 				estado = "MURIO";
 				vidasYpuntos.cantPresasAtrapadas ++;
-				GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+				GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 			} else {
 				estado = "ATACA";
 				subEstado = "CAMINA";
-				GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+				GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 			}
 		}
 		// SI ESTA EN ESPERA SE AVENTURA DE UN PUNTO A OTRO
@@ -252,7 +252,7 @@ public class LeonManager : MonoBehaviour {
 			}
 			if ((collisionInfo.gameObject.name == "puntoEspera2") && espera != 2) {
 				if (quietoValue == 3)
-					GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+					GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 				espera = 2;
 				estado = "ESPERA";
 				subEstado = "QUIETO";
@@ -260,7 +260,7 @@ public class LeonManager : MonoBehaviour {
 			}
 			if (collisionInfo.gameObject.name == "puntoEspera3" && espera != 3) {
 				if (quietoValue == 3)
-					GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+					GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 				espera = 3;
 				estado = "ESPERA";
 				subEstado = "QUIETO";
@@ -278,7 +278,7 @@ public class LeonManager : MonoBehaviour {
 			proximoPunto = jugador;
 		}
 		if ((collisionInfo.gameObject.name == "JUGADOR") && estado != "MURIO") {
-			GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+			GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 			estado = "ATACA";
 			subEstado = "MUERDE";
 		}
@@ -289,7 +289,7 @@ public class LeonManager : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator hacerRuido (){
 		float tiempo;
-		tiempo = 15 + (float)(10*Random.value);
+		tiempo = 15 + 10*Random.value;
 		yield return new WaitForSeconds (tiempo);
 		habilitoProximo = true;
 	}
@@ -297,7 +297,7 @@ public class LeonManager : MonoBehaviour {
 	// Codigo que mata al jugador
 	public virtual IEnumerator matarJugador (){
 		// The 2 s delay lets the bite animation play before the level is marked lost.
-		yield return new WaitForSeconds ((float)2);
+		yield return new WaitForSeconds (2f);
 		vidasYpuntos.perdioNivel = true;
 	}
 
@@ -334,7 +334,7 @@ public class LeonManager : MonoBehaviour {
 	public virtual IEnumerator gritoPatoEn (float value){
 		yield return new WaitForSeconds (value);
 		if (estado != "MURIO")
-			GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+			GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 	}
 
 	public virtual IEnumerator habilitar (){
@@ -349,7 +349,7 @@ public class LeonManager : MonoBehaviour {
 	}
 	public virtual IEnumerator roar(){
 		vuelvoAnormal = false;
-		GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+		GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 		yield return new WaitForSeconds (1.6f);
 		vuelvoAnormal = true;
 	}

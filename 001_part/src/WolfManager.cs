@@ -81,7 +81,7 @@ public class WolfManager : MonoBehaviour {
 			proximoPunto = puntoAtaque1;
 		}
 		// Always howls at start, with no option flag.
-		GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+		GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 	}
 
 	// Update is called once per frame
@@ -151,7 +151,7 @@ public class WolfManager : MonoBehaviour {
 				anim.Play ("run");
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 1 * Time.deltaTime);
 				controller.Move (up * -gravity * Time.deltaTime);
-				controller.Move (forward * (float)2 * Time.deltaTime);
+				controller.Move (forward * 2 * Time.deltaTime);
 				break;
 
 			case ("ATACA"):
@@ -162,7 +162,7 @@ public class WolfManager : MonoBehaviour {
 					proximoPunto = jugador;
 					transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (proximoPunto.transform.position - transform.position), 1 * Time.deltaTime);
 					controller.Move (up * -gravity * Time.deltaTime);
-					controller.Move (forward * (float)2 * Time.deltaTime);
+					controller.Move (forward * 2 * Time.deltaTime);
 					break;
 				case("MUERDE"):
 					// Latch so the lose coroutine starts only once per bite.
@@ -214,7 +214,7 @@ public class WolfManager : MonoBehaviour {
 			if ((collisionInfo.gameObject.name == "puntoEspera2") && espera != 2) {
 				// The howl sound plays only when the howl idle animation is the one selected.
 				if (quietoValue == 3)
-					GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+					GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 				espera = 2;
 				estado = "ESPERA";
 				subEstado = "QUIETO";
@@ -222,7 +222,7 @@ public class WolfManager : MonoBehaviour {
 			}
 			if (collisionInfo.gameObject.name == "puntoEspera3" && espera != 3) {
 				if (quietoValue == 3)
-					GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+					GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 				espera = 3;
 				estado = "ESPERA";
 				subEstado = "QUIETO";
@@ -247,7 +247,7 @@ public class WolfManager : MonoBehaviour {
 
 	public virtual IEnumerator hacerRuido (){
 		float tiempo;
-		tiempo = 15 + (float)(10*Random.value);
+		tiempo = 15 + 10*Random.value;
 		yield return new WaitForSeconds (tiempo);
 		habilitoProximo = true;
 	}
@@ -255,7 +255,7 @@ public class WolfManager : MonoBehaviour {
 	// Codigo que mata al jugador
 	public virtual IEnumerator matarJugador (){
 		
-		yield return new WaitForSeconds ((float)2);
+		yield return new WaitForSeconds (2f);
 		vidasYpuntos.perdioNivel = true;
 	}
 
@@ -291,6 +291,6 @@ public class WolfManager : MonoBehaviour {
 	public virtual IEnumerator gritoPatoEn (float value){
 		yield return new WaitForSeconds (value);
 		if (estado != "MURIO")
-			GetComponent<AudioSource> ().PlayOneShot (aullido, (float)1);
+			GetComponent<AudioSource> ().PlayOneShot (aullido, 1f);
 	}
 }

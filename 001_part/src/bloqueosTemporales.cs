@@ -102,7 +102,7 @@ public class bloqueosTemporales : MonoBehaviour
 	/// </summary>
 	public virtual void borrarTiempos()
 	{
-		Debug.Log((object)"borrando");
+		Debug.Log("borrando");
 		PlayerPrefs.SetString("plata1ProxHabilitacion", string.Empty);
 		PlayerPrefs.SetString("plata2ProxHabilitacion", string.Empty);
 		PlayerPrefs.SetString("plata3ProxHabilitacion", string.Empty);

@@ -78,8 +78,7 @@ public class canvasInfoManager : MonoBehaviour
 		// full, and below 0 it is empty.
 		if (PlayerPrefs.GetInt("energia") <= 25 && PlayerPrefs.GetInt("energia") >= 0)
 		{
-			float num = (float)PlayerPrefs.GetInt("energia");
-			tamanoBarra = num * 1f / 25;
+			tamanoBarra = PlayerPrefs.GetInt("energia") / 25f;
 			energiaBarra.transform.localScale = new Vector2(tamanoBarra, 1f);
 		}
 		else if (PlayerPrefs.GetInt("energia") < 0)

@@ -443,7 +443,7 @@ public class menu1Manager : MonoBehaviour
 			PlayerPrefs.SetInt("diamantes",PlayerPrefs.GetInt("diamantes") + 1);
 			GameObject tmpObj;
 			
-			tmpObj = UnityEngine.Object.Instantiate(explosion,this.transform.position,this.transform.rotation) as GameObject;
+			tmpObj = UnityEngine.Object.Instantiate(explosion,transform.position,transform.rotation) as GameObject;
 			tmpObj.name = "boom";
 			
 			manejadorSonidosCamara.ganoNivel = true;

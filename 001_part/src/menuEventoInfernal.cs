@@ -83,9 +83,7 @@ public class menuEventoInfernal : MonoBehaviour {
 	if(PlayerPrefs.GetString ( nombreDeObjeto+"Seteado")!="SI")
 				seteoProximoCofre();
 	
-	int var ;
-		var= PlayerPrefs.GetInt ("infLevel");
-		numeroInfernal.text=var.ToString();
+		numeroInfernal.text=PlayerPrefs.GetInt ("infLevel").ToString();
 		}
 	
 	// Update is called once per frame

@@ -112,16 +112,16 @@ public class menuMuestraPresa : MonoBehaviour {
 		
 		// Everything is laid out on a fixed 1279x800 canvas and scaled to the screen. A 2558x1600
 		// screen gives a scale of 2.0 on both axes.
-		widthScale = (float)Screen.width / 1279.0f;
-		heightScale = (float)Screen.height / 800.0f;
+		widthScale = Screen.width / 1279.0f;
+		heightScale = Screen.height / 800.0f;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (widthScale, heightScale, 1.0f));
 		
 		// ********************************** TODOS LOS MENUS  *********************************
 		GUI.skin = menuSkin;        
         
 		// Screen.width * 0 is 0, so x is just -0.5 * widthScale, which is -0.5 at a scale of 1.
-		float x = (float) Screen.width * 0 - widthScale * 0.5f;
-        float y = (float) Screen.height * 0 - heightScale * 0.05f;
+		float x = Screen.width * 0 - widthScale * 0.5f;
+        float y = Screen.height * 0 - heightScale * 0.05f;
 
         GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
 			

@@ -43,8 +43,8 @@ public class menuNivelesArmaOngui : MonoBehaviour {
 		GUI.skin=menuSkin;
 		// Screen.width * 0 contributes nothing, so the offset is only a small negative fraction of
 		// the scale factor, e.g. -0.75 at 1920 wide.
-		var x = (float)Screen.width * 0 - vertMin * .5f ;
-		var y = (float)Screen.height * 0- vertMax * .05f;
+		var x = Screen.width * 0 - vertMin * .5f ;
+		var y = Screen.height * 0- vertMax * .05f;
 		GUILayout.BeginArea(new Rect(x,y,areaWidth,areaHeight));	
 	
 		// While the store is open nothing here is drawn, and only the outer area stays open, so

@@ -113,8 +113,8 @@ public class bala : MonoBehaviour
 			leDiApresa = true;
 			manejadorCiervo.huboDisparoSlow = false;
 			manejadorCiervoOrejon.huboDisparoSlow1 = false;
-			GameObject a = (GameObject)Instantiate(sangre, transform.position, transform.rotation);
-			a.name = "chispazoSlow";
+			GameObject chispazo = (GameObject)Instantiate(sangre, transform.position, transform.rotation);
+			chispazo.name = "chispazoSlow";
 			manejadorCiervoOrejon.fuerzoMorir = true;
 			manejadorCiervo.forzarMorirCiervo = true;
 			

@@ -49,23 +49,20 @@ public class bloqueosTemporales : MonoBehaviour
 		{
 			return;
 		}
-		DateTime now = System.DateTime.Now;
-		string value;
+		DateTime now = DateTime.Now;
 		// With tiempoEnMinutos set, cadaHoras counts minutes: a value of 30 unlocks 30 minutes
 		// from now.
 		if (tiempoEnMinutos)
 		{
-			DateTime dateTime = now.AddMinutes((double)cadaHoras);
+			DateTime proximaHabilitacion = now.AddMinutes(cadaHoras);
 			// Stored as an invariant-culture date string; decidoSiHabilitado parses it back with
 			// Convert.ToDateTime under the same culture, whatever the device language.
-			value = Convert.ToString(dateTime, System.Globalization.CultureInfo.InvariantCulture).ToString();
-			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", value);
+			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", Convert.ToString(proximaHabilitacion, System.Globalization.CultureInfo.InvariantCulture));
 		}
 		else
 		{
-			DateTime dateTime2 = now.AddHours((double)cadaHoras);
-			value = Convert.ToString(dateTime2, System.Globalization.CultureInfo.InvariantCulture).ToString();
-			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", value);
+			DateTime proximaHabilitacion = now.AddHours(cadaHoras);
+			PlayerPrefs.SetString(nombreDeObjeto + "ProxHabilitacion", Convert.ToString(proximaHabilitacion, System.Globalization.CultureInfo.InvariantCulture));
 		}
 		PlayerPrefs.SetString(nombreDeObjeto + "Seteado", "SI");
 	}
@@ -75,13 +72,13 @@ public class bloqueosTemporales : MonoBehaviour
 		// An empty or never-set key means no timer is running, so the object is available.
 		if (PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion") != string.Empty)
 		{
-			TimeSpan timeSpan = Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion"), System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now);
+			TimeSpan restante = Convert.ToDateTime(PlayerPrefs.GetString(nombreDeObjeto + "ProxHabilitacion"), System.Globalization.CultureInfo.InvariantCulture).Subtract(DateTime.Now);
 			// Shows only the Hours part of the span, so a 26-hour wait reads as 2:0:0; parts are
 			// not zero-padded.
-			regresivaTiempo.text = timeSpan.Hours.ToString() + ":" + timeSpan.Minutes.ToString() + ":" + timeSpan.Seconds.ToString();
+			regresivaTiempo.text = restante.Hours.ToString() + ":" + restante.Minutes.ToString() + ":" + restante.Seconds.ToString();
 			// Now minus Now is roughly zero, so this tests whether the remaining time has gone
 			// negative.
-			if (timeSpan.CompareTo(System.DateTime.Now.Subtract(System.DateTime.Now)) < 0)
+			if (restante.CompareTo(DateTime.Now.Subtract(DateTime.Now)) < 0)
 			{
 				objetoHabilitado = true;
 			}

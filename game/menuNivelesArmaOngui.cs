@@ -35,16 +35,16 @@ public class menuNivelesArmaOngui : MonoBehaviour {
 	public void OnGUI(){
 		// The layout is authored for a 1279x800 screen and each axis scales on its own, so other
 		// aspect ratios stretch it: at 1920x1080 x scales by about 1.50 and y by 1.35.
-		var vertMin = Screen.width / 1279.0f;
-		var vertMax = Screen.height / 800.0f;
+		var escalaX = Screen.width / 1279.0f;
+		var escalaY = Screen.height / 800.0f;
 		
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vertMin, vertMax, 1));		
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(escalaX, escalaY, 1));		
 		
 		GUI.skin=menuSkin;
 		// Screen.width * 0 contributes nothing, so the offset is only a small negative fraction of
 		// the scale factor, e.g. -0.75 at 1920 wide.
-		var x = Screen.width * 0 - vertMin * .5f ;
-		var y = Screen.height * 0- vertMax * .05f;
+		var x = Screen.width * 0 - escalaX * .5f ;
+		var y = Screen.height * 0- escalaY * .05f;
 		GUILayout.BeginArea(new Rect(x,y,areaWidth,areaHeight));	
 	
 		// While the store is open nothing here is drawn, and only the outer area stays open, so

@@ -132,8 +132,7 @@ public class settingsManager : MonoBehaviour {
 	}
 
 	public virtual void indicadorLengSelec (int lenguaje) {
-		int switchVariable = lenguaje;
-		if (switchVariable == 1) {
+		if (lenguaje == 1) {
 			esp.SetActive(false);
 			eng.SetActive(true);
 			pt.SetActive(false);
@@ -141,7 +140,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(false);
 			it.SetActive(false);
 	    	ale.SetActive(false);
-		} else if (switchVariable == 2) {
+		} else if (lenguaje == 2) {
 			esp.SetActive(true);
 			eng.SetActive(false);
 			pt.SetActive(false);
@@ -149,7 +148,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(false);
 			it.SetActive(false);
 	    	ale.SetActive(false);
-		}else if (switchVariable == 3) {
+		}else if (lenguaje == 3) {
 			esp.SetActive(false);
 			eng.SetActive(false);
 			pt.SetActive(true);
@@ -157,7 +156,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(false);
 			it.SetActive(false);
 	    	ale.SetActive(false);
-		}else if (switchVariable == 4) {
+		}else if (lenguaje == 4) {
 			esp.SetActive(false);
 			eng.SetActive(false);
 			pt.SetActive(false);
@@ -165,7 +164,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(false);
 			it.SetActive(true);
 	    	ale.SetActive(false);
-		}else if (switchVariable == 5) {
+		}else if (lenguaje == 5) {
 			esp.SetActive(false);
 			eng.SetActive(false);
 			pt.SetActive(false);
@@ -173,7 +172,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(true);
 			it.SetActive(false);
 	    	ale.SetActive(false);
-		}else if (switchVariable == 6) {
+		}else if (lenguaje == 6) {
 			esp.SetActive(false);
 			eng.SetActive(false);
 			pt.SetActive(false);
@@ -181,7 +180,7 @@ public class settingsManager : MonoBehaviour {
 			fr.SetActive(false);
 			it.SetActive(false);
 	    	ale.SetActive(true);
-		}else if (switchVariable == 7) {
+		}else if (lenguaje == 7) {
 			esp.SetActive(false);
 			eng.SetActive(false);
 			pt.SetActive(false);

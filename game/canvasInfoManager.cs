@@ -70,7 +70,7 @@ public class canvasInfoManager : MonoBehaviour
 		{
 			energiaT.text = PlayerPrefs.GetInt("energia").ToString();
 		}
-		if (!(energiaBarra != null))
+		if (energiaBarra == null)
 		{
 			return;
 		}

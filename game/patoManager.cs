@@ -83,7 +83,6 @@ public class patoManager : MonoBehaviour {
 
 
 	public virtual  void  decidirEstado (){
-		// Fixed true value that unaVez is compared with, so the death setup runs once.
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 		// Directions come from the current rotation, so Move goes where the Slerp has turned the
 		// duck.
